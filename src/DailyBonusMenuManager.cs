@@ -1,0 +1,39 @@
+using UnityEngine;
+using UnityEngine.UI;
+using DG.Tweening;
+
+public class DailyBonusMenuManager : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+
+	}
+
+    private void sendReferenceToMenuManager()
+    {
+
+        SingeltonBase<MenuManager>.Instance.register(this.gameObject);
+    }
+
+
+
+    public void Accept()
+    {
+        SingeltonBase<GameManager>.Instance.SetGameState(SingeltonBase<GameManager>.Instance.GetPreviousGameState());
+        SingeltonBase<AdsManager>.Instance.DisplayAd();
+        // Runs after SetGameState, so the refresh uses the restored previous state, not the bonus
+        // screen's.
+        SingeltonBase<MenuManager>.Instance.RefreshPlayerData(SingeltonBase<GameManager>.Instance.GetCurrentGameState());
+    }
+
+
+    /// <summary>
+    /// Unlike Accept, this also hides the screen.
+    /// </summary>
+    public void OnclickCross()
+    {
+        SingeltonBase<GameManager>.Instance.SetGameState(SingeltonBase<GameManager>.Instance.GetPreviousGameState());
+         SingeltonBase<AdsManager>.Instance.DisplayAd();
+        this.gameObject.SetActive(false);
+    }
+}

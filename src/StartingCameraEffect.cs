@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class StartingCameraEffect : MonoBehaviour {
+	public GameObject skipBtn;
+	void Start () {
+		// Schedules startLevel five seconds after Start.
+		Invoke("startLevel",5f);
+	}
+}
