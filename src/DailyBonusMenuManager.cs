@@ -17,8 +17,20 @@ public class DailyBonusMenuManager : MonoBehaviour {
 
 
 
+    /// <summary>
+    /// True once Constants.TIME_TO_GIVE_REWARD minutes have passed since the last claim, and
+    /// before the first one.
+    /// </summary>
+    public bool isRewardAvailable()
+    {
+        System.DateTime lastClaim = System.DateTime.FromBinary(System.Convert.ToInt64(UserPrefs.lastRewardTime));
+        return System.DateTime.Now.Subtract(lastClaim).TotalMinutes >= Constants.TIME_TO_GIVE_REWARD;
+    }
+
     public void Accept()
     {
+        UserPrefs.lastRewardTime = System.DateTime.Now.ToBinary().ToString();
+        UserPrefs.Save();
         SingeltonBase<GameManager>.Instance.SetGameState(SingeltonBase<GameManager>.Instance.GetPreviousGameState());
         SingeltonBase<AdsManager>.Instance.DisplayAd();
         // Runs after SetGameState, so the refresh uses the restored previous state, not the bonus

@@ -849,7 +849,14 @@ public class EnemyController : HitController {
 		if (count % 3 == 0)
 			GameObject.FindGameObjectWithTag ("DAN").GetComponent<DanController> ().animateHit ();
 
+		// The HUD shows where the strike came from: venom for enemies that spit it, a scratch for
+		// the rest.
 		float faceDirection = calculateAngleBtwPoints ();
+		if (venomParticle) {
+			SingeltonBase<MenuManager>.Instance.VenomIndication (faceDirection);
+		} else {
+			SingeltonBase<MenuManager>.Instance.bloodIndication (hitIndicatorType, faceDirection);
+		}
 	}
 
 	/// <summary>

@@ -13,7 +13,7 @@ public class MainMManager : IMenuManager
     /// <summary>
     /// Static, so the chosen boost type outlives this component and survives scene reloads.
     /// </summary>
-    public static InventoryManager.BOOST_TYPES boostSelectedType = InventoryManager.BOOST_TYPES.GLOW_STICK;
+    public static InventoryManager.BOOST_TYPES boostSelectedType = InventoryManager.BOOST_TYPES.INFINITE_BULLETS;
     public UILabel rewardedGoldLabel;
     public UILabel unsuccessfulPurchaseText;
     public GameObject changeCash;
@@ -189,7 +189,7 @@ public class MainMManager : IMenuManager
         }
 
         //Popup for first time
-        DailyRewardMenuData dailyRewardMenuData = SubMenusList[SUB_SCREEN_NAMES.DAILY_BONUS.GetHashCode()].GetComponent<DailyRewardMenuData>();
+        DailyBonusMenuManager dailyRewardMenuData = SubMenusList[SUB_SCREEN_NAMES.DAILY_BONUS.GetHashCode()].GetComponent<DailyBonusMenuManager>();
         // The daily bonus popup is activated directly, without ShowSubScreen, so isSubmenuVisible
         // stays false and the back key does not close it.
         if (dailyRewardMenuData.isRewardAvailable())

@@ -84,6 +84,25 @@ public class MainScreenStatus : MonoBehaviour
 
 
 
+    /// <summary>
+    /// Labels each mission's recommended-gun button: EQUIPPED for the selected weapon, EQUIP for
+    /// another unlocked one, BUY otherwise.
+    /// </summary>
+    public void SetGunsStatus()
+    {
+        for (int i = 0; i < levels.Length; i++)
+        {
+            int item = MissionManager.mission[i].recommendedItems[UserPrefs.currentEnvironmentNo];
+            foreach (BtnEventListener btn in levels[i].GetComponentsInChildren<BtnEventListener>())
+            {
+                if (btn.btnName == ButtonNames.ButtonName.BUYGUN)
+                {
+                    btn.GetComponentInChildren<UILabel>().text = WeaponController.IsWeaponSelected(item) ? "EQUIPPED" : WeaponController.IsWeaponUnlocked(item) ? "EQUIP" : "BUY";
+                }
+            }
+        }
+    }
+
     //METHODS
 
     public static bool LevelIsPlayed(int levelNo, int environmentNo)

@@ -245,7 +245,7 @@ public class MenuManager : SingeltonBase<MenuManager> {
 	/// <summary>
 	/// Reads from the previous state's screen, so call it right after leaving a store,
 	/// environments, weapon or levels screen. Any other previous state is treated as the levels
-	/// screen, and GetComponent returns null if that screen lacks LevelsMenuManager.
+	/// screen, and GetComponent returns null if that screen lacks MissionsMenuManager.
 	/// </summary>
 	public List<object> getValues()
 	{
@@ -265,7 +265,7 @@ public class MenuManager : SingeltonBase<MenuManager> {
 				return screen.GetComponent<GunShopMenuManager>().getValues();
 		}
 		else {
-				return screen.GetComponent<LevelsMenuManager>().getValues();
+				return screen.GetComponent<MissionsMenuManager>().getValues();
 		}
 		
 	}

@@ -14,7 +14,7 @@ public class MiniMission : MonoBehaviour
 	public string Dialogue;
 	public bool isBossMission;
 	public AreaController areaController;
-	public ZombiesController zombiesController;
+	public AreaController zombiesController;
 	public bool showText;
 	public string MiniMissionCompleteText;
 	public int MissionID;

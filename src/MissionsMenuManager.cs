@@ -88,7 +88,7 @@ public class MissionsMenuManager : IMenuManager {
 				
 				// Only a locked mission changes state here; an unlocked one does nothing more in
 				// this case.
-				if(!MissionScreenStatus.LevelIsUnlocked(UserPrefs.currentMissionNo,UserPrefs.currentEnvironmentNo))
+				if(!MainScreenStatus.LevelIsUnlocked(UserPrefs.currentMissionNo,UserPrefs.currentEnvironmentNo))
 				{
 					SingeltonBase<GameManager>.Instance.ChangeState (GameManager.SoundState.BUTTONCLICKSOUND,GameManager.GameState.UNLOCKMISSION);
 				}
@@ -123,7 +123,7 @@ public class MissionsMenuManager : IMenuManager {
 					{
 						// A weapon that is locked and not selected opens the buy screen. Otherwise
 						// it is equipped directly.
-						if(!StoreMenuStatus.IsWeaponUnlocked(weaponsneeded) && !StoreMenuStatus.IsWeaponSelected(weaponsneeded))
+						if(!WeaponController.IsWeaponUnlocked(weaponsneeded) && !WeaponController.IsWeaponSelected(weaponsneeded))
 						{
 							
 							ParameterValues = new List<object>();
@@ -134,7 +134,7 @@ public class MissionsMenuManager : IMenuManager {
 						{
 							UserPrefs.selectedWeapons[0] = weaponsneeded;
 							UserPrefs.Save();	
-							GetComponent<MissionScreenStatus>().SetGunsStatus();
+							GetComponent<MainScreenStatus>().SetGunsStatus();
 						}
 					}
 					else if(weaponsneeded <= WeaponController.weaponsCount + WeaponController.healthKitCount)
@@ -226,7 +226,7 @@ public class MissionsMenuManager : IMenuManager {
 	}
 
 	public void updateStatus() {
-		GetComponent<MissionScreenStatus>().SetGunsStatus();
+		GetComponent<MainScreenStatus>().SetGunsStatus();
 	}
 
 	public List<object> getValues() {

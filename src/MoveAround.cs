@@ -61,7 +61,7 @@ public class MoveAround : EnemyState {
 			// Picks 1 or 2, because integer Range excludes 3. Cannon enemies always get 1. A value
 			// of 2 delays setting the walking speed.
 			enemyController.randomNumber = (int)Mathf.Floor(UnityEngine.Random.Range (1, 3 ));
-			if(enemyController.animType == EnemyEnums.AnimType.CANNON && enemyController.randomNumber == 2){
+			if(enemyController.animType == EnemyEnums.AnimationType.CANNON && enemyController.randomNumber == 2){
 				enemyController.randomNumber = 1;
 			}
 			lastMoveTime = Time.time;

@@ -122,7 +122,7 @@ public class PlayerData {
 			playerGun.priceCash = 65000;
 		}
 
-		if (playerGun.gunState == PlayerDataController.GUN_STATE.UNPURCHASED) {
+		if (playerGun.gunState == PlayerDataController.GUN_STATE.LOCKED) {
 			priceReturn = playerGun.priceGold;
 		}
 

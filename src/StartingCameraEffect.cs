@@ -6,4 +6,11 @@ public class StartingCameraEffect : MonoBehaviour {
 		// Schedules startLevel five seconds after Start.
 		Invoke("startLevel",5f);
 	}
+
+	// The intro is over, so it can no longer be skipped.
+	void startLevel () {
+		if (skipBtn) {
+			skipBtn.SetActive (false);
+		}
+	}
 }

@@ -66,13 +66,13 @@ public class StoreMenuManager : IMenuManager {
 			int id = int.Parse(btn.gameObject.name[btn.gameObject.name.Length-1].ToString());
 			// An unlocked weapon is equipped, and a locked one opens the buy screen. A weapon that
 			// is already selected does nothing.
-			if(StoreMenuStatus.IsWeaponUnlocked(id) && !StoreMenuStatus.IsWeaponSelected(id))
+			if(WeaponController.IsWeaponUnlocked(id) && !WeaponController.IsWeaponSelected(id))
 			{
 				UserPrefs.selectedWeapons[0] = id;
 				UserPrefs.Save();	
 				GetComponent<StoreMenuStatus>().SetStatusOfWeapons();
 			}
-			else if(!StoreMenuStatus.IsWeaponUnlocked(id) && !StoreMenuStatus.IsWeaponSelected(id))
+			else if(!WeaponController.IsWeaponUnlocked(id) && !WeaponController.IsWeaponSelected(id))
 			{
 				ParameterValues = new List<object>();
 				ParameterValues.Add(id);

@@ -20,6 +20,7 @@ public class UserPrefs : MonoBehaviour {
 	public static bool transitionFromBuyGun=false;
 	public static string lastPlayDateTime="0";
 	public static string adLastTime="0";
+	public static string lastRewardTime="0";
 	public static bool isAmazonBuild=false;
 	public static bool isIgnoreAds=false;
 	public static bool isBackKeyPressed=false;
@@ -156,6 +157,7 @@ public class UserPrefs : MonoBehaviour {
 		PlayerPrefs.SetFloat("aimSensitivity",aimSensitivity);
 
 		PlayerPrefs.SetString ("adLastTime", adLastTime);
+		PlayerPrefs.SetString ("lastRewardTime", lastRewardTime);
 		// Every Save stamps the current time, so lastPlayDateTime marks the last save.
 		lastPlayDateTime = DateTime.Now.ToBinary().ToString();
 		PlayerPrefs.SetString("lastPlayDateTime",lastPlayDateTime);
@@ -195,6 +197,7 @@ public class UserPrefs : MonoBehaviour {
 			aimSensitivity = PlayerPrefs.GetFloat ("aimSensitivity");
 			// The in-memory value, "0" at startup, is the fallback when the key is missing.
 			adLastTime = PlayerPrefs.GetString ("adLastTime", adLastTime);
+			lastRewardTime = PlayerPrefs.GetString ("lastRewardTime", lastRewardTime);
 			lastPlayDateTime = PlayerPrefs.GetString("lastPlayDateTime",lastPlayDateTime);
 			isRatesUS=PlayerPrefs.GetBool("isRatesUS");
 			isIgnoreAds=PlayerPrefs.GetBool("isIgnoreAds");

@@ -77,7 +77,7 @@ public class WeaponScreenStatsController : MonoBehaviour
         buyCashPrice.text = getGunCashPrice(playerGun).ToString();
         // Not purchased shows only Buy; equipped shows the already-equipped marker; every other
         // state shows Equip.
-        if (playerGun.gunState == PlayerDataController.GUN_STATE.NOT_PURCHASED)
+        if (playerGun.gunState == PlayerDataController.GUN_STATE.LOCKED)
         {
             upgradeButton.SetActive(false);
             freeUpgradeButton.SetActive(false);
@@ -182,7 +182,7 @@ public class WeaponScreenStatsController : MonoBehaviour
         {
             playerGun.priceCash = 65000;
         }
-        if (playerGun.gunState == PlayerDataController.GUN_STATE.NOT_PURCHASED)
+        if (playerGun.gunState == PlayerDataController.GUN_STATE.LOCKED)
         {
             upgradePrice = playerGun.priceGold;
         } else if (playerGun.gunLevel == 0)

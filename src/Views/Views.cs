@@ -1,0 +1,42 @@
+// The views: the scenes and Resources prefabs that the game's scripts load or look up. The engine's
+// scene and prefab files aren't here, so each is built in code in its plainest working form: only the
+// objects and components the scripts look up, bind or call, named as the code finds them, with the
+// inspector values the code implies. Art is a blank placeholder.
+using UnityEngine;
+
+public static partial class Views {
+
+	/// <summary>Registers every scene by its name and every prefab by its Resources path.</summary>
+	public static void RegisterAll () {
+		Host.RegisterScene (Constants.SCENE_MENU, MenuScene);
+	}
+
+	static GameObject Go (string name, GameObject parent = null, bool active = true, string tag = null) {
+		GameObject go = new GameObject (name);
+		if (parent != null) go.transform.SetParent (parent.transform, false);
+		if (tag != null) go.tag = tag;
+		go.SetActive (active);
+		return go;
+	}
+
+	static T Add<T> (string name, GameObject parent = null, bool active = true) where T : Component {
+		return Go (name, parent, active).AddComponent<T> ();
+	}
+
+	static UILabel Label (GameObject parent, string name, string text = "") {
+		UILabel label = Add<UILabel> (name, parent);
+		label.text = text;
+		return label;
+	}
+
+	/// <summary>A tappable NGUI button: sprite, collider, and a UIButton whose onClick calls
+	/// target.method (with arg, when the handler takes one).</summary>
+	static GameObject Button (GameObject parent, string name, MonoBehaviour target = null, string method = null, object arg = null) {
+		GameObject go = Go (name, parent);
+		go.AddComponent<UISprite> ().spriteName = name;
+		go.AddComponent<BoxCollider> ();
+		UIButton button = go.AddComponent<UIButton> ();
+		if (target != null) button.onClick.Add (arg == null ? new EventDelegate (target, method) : new EventDelegate (target, method, arg));
+		return go;
+	}
+}
