@@ -9,6 +9,7 @@ public static partial class Views {
 	/// <summary>Registers every scene by its name and every prefab by its Resources path.</summary>
 	public static void RegisterAll () {
 		Host.RegisterScene (Constants.SCENE_MENU, MenuScene);
+		Host.RegisterResource ("Menus/MainMenu", MainMenu);
 	}
 
 	static GameObject Go (string name, GameObject parent = null, bool active = true, string tag = null) {

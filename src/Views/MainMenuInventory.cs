@@ -1,0 +1,9 @@
+// View of the main menu's inventory screen (ScreenList[INVENTORY]), its store screen
+// (ScreenList[INVENTORY_BOOST]) and the popups they open.
+using UnityEngine;
+
+public static partial class Views {
+
+	static void InventoryView (MainMManager menu) {
+	}
+}
