@@ -9,6 +9,16 @@ public class GameManager : SingeltonBase<GameManager>
     {
     }
 
+    // The saved settings come back when the game starts, before the menus read them.
+    public override void Awake ()
+    {
+        base.Awake ();
+        if (SingeltonBase<GameManager>.Instance == this)
+        {
+            UserPrefs.Load ();
+        }
+    }
+
     public static bool isGameOver = false;
     public static bool isGameComplete = false;
     public enum GameState

@@ -14,7 +14,7 @@ public abstract class GameTest : IDisposable
 
 	protected GameTest()
 	{
-		Host.Reset();
+		NewRun();
 		Directory.CreateDirectory(data);
 		Host.PersistentDataPath = data;
 		Views.RegisterAll();
@@ -30,8 +30,17 @@ public abstract class GameTest : IDisposable
 	/// <summary>Ends the run and starts a new one on the same data folder.</summary>
 	protected void Restart()
 	{
-		Host.Reset();
+		NewRun();
 		StartGame();
+	}
+
+	/// <summary>As a new process would: no objects, and the game's static fields at their first values.</summary>
+	static void NewRun()
+	{
+		Host.Reset();
+		foreach (Type type in typeof(GameManager).Assembly.GetTypes())
+			if (!type.ContainsGenericParameters && type.TypeInitializer != null)
+				type.TypeInitializer.Invoke(null, null);
 	}
 
 	protected static PlayerData Record => SingeltonBase<PlayerDataController>.Instance.playerData;
