@@ -34,6 +34,10 @@ public static partial class Views {
 			if (i > 0) Button (menu.ScreenList[i], screens[i] + "Back", menu, "BackHandling");
 		}
 		menu.currentActiveScreen = menu.ScreenList[(int)Screens.MAIN_MENU];
+		InventoryManager inventory = menu.ScreenList[(int)Screens.INVENTORY].AddComponent<InventoryManager> ();
+		inventory.mainMManager = menu;
+		inventory.weaponShopMenuManager = menu.weaponShop = menu.ScreenList[(int)Screens.WEAPON_SCREEN].AddComponent<WeaponShopManager> ();
+		menu.tabController = menu.ScreenList[(int)Screens.INVENTORY_BOOST].AddComponent<ToggleTabsController> ();
 
 		GameObject main = menu.ScreenList[(int)Screens.MAIN_MENU];
 		menu.MissionLabels = new[] { Label (main, "MissionLabel") };
@@ -96,7 +100,8 @@ public static partial class Views {
 
 		SettingsView (menu);
 		WeaponShopView (menu);
-		InventoryView (menu);
+		InventoryView (menu, inventory);
+		StoreView (menu, inventory);
 		return root;
 	}
 

@@ -36,8 +36,10 @@ public class UICamera : MonoBehaviour
 /// parameters[i].obj / parameters[i].value (the array is sized to the method's parameter count).
 /// A Component argument for a GameObject parameter passes its gameObject (and the reverse
 /// GetComponent); numbers are converted; missing arguments are null/default.</summary>
+[Serializable]
 public class EventDelegate
 {
+    [Serializable]
     public class Parameter
     {
         public Object obj;
