@@ -18,8 +18,8 @@ public static partial class Views {
 		menu.playerGold = Label (bar, "PlayerGold", "0");
 		menu.playerCash = Label (bar, "PlayerCash", "0");
 		menu.slider = Add<UISlider> ("RankSlider", bar);
-		menu.plusGold = Button (bar, "PlusGold", menu, "showGoldScreen");
-		Button (bar, "PlusCash", menu, "showCashScreen");
+		menu.plusGold = SelfButton (bar, "PlusGold", menu, "showGoldScreen");
+		SelfButton (bar, "PlusCash", menu, "showCashScreen");
 		menu.floatingGoldObject = Go ("FloatingGold", bar, false);
 		menu.floatingGoldhLabel = Label (menu.floatingGoldObject, "FloatingGoldLabel");
 		menu.floatingCahObject = Go ("FloatingCash", bar, false);
@@ -43,9 +43,9 @@ public static partial class Views {
 		menu.MissionLabels = new[] { Label (main, "MissionLabel") };
 		Button (main, "Play", menu, "nextScreen");
 		Button (main, "Weapons", menu, "showWeaponScreen");
-		Button (main, "Store", menu, "showGoldScreen");
-		Button (main, "Boosts", menu, "showBoostScreen");
-		Button (main, "Items", menu, "showItemsScreen");
+		SelfButton (main, "Store", menu, "showGoldScreen");
+		SelfButton (main, "Boosts", menu, "showBoostScreen");
+		SelfButton (main, "Items", menu, "showItemsScreen");
 		Button (main, "FreeGold", menu, "freeGold");
 		Button (main, "Settings", menu, "Settings");
 		Button (main, "Facebook", menu, "ShowFacebook");

@@ -40,4 +40,11 @@ public static partial class Views {
 		if (target != null) button.onClick.Add (arg == null ? new EventDelegate (target, method) : new EventDelegate (target, method, arg));
 		return go;
 	}
+
+	/// <summary>A button whose handler is given the button itself, as handlers taking a GameObject expect.</summary>
+	static GameObject SelfButton (GameObject parent, string name, MonoBehaviour target, string method) {
+		GameObject go = Button (parent, name, target, method);
+		go.GetComponent<UIButton> ().onClick[0].parameters[0].obj = go;
+		return go;
+	}
 }
