@@ -13,8 +13,11 @@ public class BoostConfirm : MonoBehaviour {
 	public TweenScale tweenScale;
 	public TweenRotation tweenRotation;
 
+	// It is the BUYBOOST state's popup; on the main menu's own popup list it must not take the main
+	// menu's place in MenuManager.
 	void Start () {
-		sendReferenceToMenuManager();
+		if (SingeltonBase<GameManager>.Instance.GetCurrentGameState () == GameManager.GameState.BUYBOOST)
+			sendReferenceToMenuManager();
 	}
 
 	private void sendReferenceToMenuManager(){

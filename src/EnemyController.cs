@@ -1074,8 +1074,8 @@ public class EnemyController : HitController {
 			}
 			if (UserPrefs.isSoundEnabled)
 				this.PlayDeathSound ();
-			MissionManager.IncrimentTotalKills ();
 			enemyWave.removeEnemy (gameObject);
+			MissionManager.IncrimentTotalKills ();
 			transform.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.None;
 			transform.GetComponent<Rigidbody> ().isKinematic = false;
 			transform.GetComponent<Rigidbody> ().useGravity = true;

@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 public class GamePlayManager : MonoBehaviour {
@@ -6,13 +7,14 @@ public class GamePlayManager : MonoBehaviour {
 	public GameObject Loading;
 	public GameObject PauseMenu;
 	// Use this for initialization
-	void Start () {
+	IEnumerator Start () {
 
-		// Only the gameplay state shows the HUD; any other state leaves both objects as they were.
-		if (SingeltonBase<GameManager>.Instance.GetCurrentGameState () == GameManager.GameState.GAMEPLAY) {
-			HUD.SetActive (true);
-			MissionEndMenu.SetActive (false);
+		// The scene starts under the loading screen, so the HUD waits for the gameplay state.
+		while (SingeltonBase<GameManager>.Instance.GetCurrentGameState () != GameManager.GameState.GAMEPLAY) {
+			yield return null;
 		}
+		HUD.SetActive (true);
+		MissionEndMenu.SetActive (false);
 
 	}
 }

@@ -77,6 +77,7 @@ public class HudMenuManager : MonoBehaviour {
 		}
 		SingeltonBase<MenuManager>.Instance.register (MenuManagerEnums.MenuManager.HudMenuManager, gameObject);
 		UpdateEnemyCountText ();
+		TutorialController.instance.startGamePlay ();
 	}
 
 	/// <summary>

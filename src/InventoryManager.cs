@@ -45,6 +45,9 @@ public class InventoryManager : MonoBehaviour
 	
 	public void refreshContents()
 	{	
+		PlayerData data = SingeltonBase<PlayerDataController>.Instance.playerData;
+		gernadesBoostScreen.text = gernadesInventoryScreen.text = data.getPlayerGernades ().ToString ();
+		HealthKitsBoostScreen.text = HealthKitsInventory.text = data.getPlayerMedKits ().ToString ();
 		updateGunBtnStatus();
 		
 	}
@@ -151,8 +154,8 @@ public class InventoryManager : MonoBehaviour
 	
 	
 	public void BuyBoost (GameObject go){
-		// The boost is stored for ConfirmBoostBuy.
-		playerItemBoost = go.GetComponent<PlayerItemBoost> ();
+		// The boost is stored for ConfirmBoostBuy and for the BoostConfirm popup.
+		playerItemBoost = SingeltonBase<PlayerDataController>.Instance.playerItemBoost = go.GetComponent<PlayerItemBoost> ();
 		
 		if (playerItemBoost && playerItemBoost.itemPrice <= SingeltonBase<PlayerDataController>.Instance.playerData.getPlayerGold ()) {
 			//Opn the confirmation alert
@@ -173,8 +176,10 @@ public class InventoryManager : MonoBehaviour
 	{
 		if (playerItemBoost) {
 			mainMManager.hideSubScreen (MainMManager.SUB_SCREEN_NAMES.CONFIRM_BOOST.GetHashCode ());
-			// Only gold is deducted here; this class never calls setBoostType.
 			SingeltonBase<PlayerDataController>.Instance.playerData.setPlayerGold (-playerItemBoost.itemPrice);
+			// The tile's enum has the same members in the same order as this class's.
+			setBoostType ((BOOST_TYPES)playerItemBoost.boostType);
+			playerItemBoost.setBoostType (playerItemBoost.boostType);
 			mainMManager.RefreshPlayerData ();
 			SingeltonBase<PlayerDataController>.Instance.Save ();
 			

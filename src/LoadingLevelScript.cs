@@ -13,10 +13,6 @@ public class LoadingLevelScript : MonoBehaviour {
 
 	void Awake(){
 		UserPrefs.isloading=true;
-		if(UserPrefs.isMusicEnabled){
-			// Music is switched off while loading.
-			UserPrefs.isMusicEnabled=false;
-		}
 	}
 
 

@@ -784,6 +784,7 @@ public class MainMManager : IMenuManager
         // Grants the video reward when the popup is closed; closing it a second time grants it
         // again.
         SingeltonBase<PlayerDataController>.Instance.playerData.setPlayerGold(Constants.rewardedGoldAmount);
+        SingeltonBase<PlayerDataController>.Instance.Save();
         RefreshPlayerData();
 
         if (SingeltonBase<MenuManager>.Instance.isMainMenu)

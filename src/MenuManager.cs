@@ -79,7 +79,7 @@ public class MenuManager : SingeltonBase<MenuManager> {
 		// Screens that can be destroyed by back are destroyed after ChangeState, so the state
 		// change runs while the popup object still exists.
 		case GameManager.GameState.SETTINGS :
-			SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.SETTINGS);
+			SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, SingeltonBase<GameManager>.Instance.GetPreviousGameState());
 			GameObject.Destroy(screen);
 			break;
 
@@ -109,7 +109,7 @@ public class MenuManager : SingeltonBase<MenuManager> {
 				
 				
 			case GameManager.GameState.OUTOFCASH :		
-			SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND,GameManager.GameState.OUTOFCASH);
+			SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND,SingeltonBase<GameManager>.Instance.GetPreviousGameState());
 			GameObject.Destroy(screen);
 			break;
 	
@@ -122,7 +122,7 @@ public class MenuManager : SingeltonBase<MenuManager> {
 				
 				
 			case GameManager.GameState.THANKYOU :		
-			SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND,GameManager.GameState.THANKYOU);
+			SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND,SingeltonBase<GameManager>.Instance.GetPreviousGameState());
 			GameObject.Destroy(screen);
 			break;
 
@@ -139,6 +139,7 @@ public class MenuManager : SingeltonBase<MenuManager> {
 			// not called for the state being returned to.
 			case GameManager.GameState.BUYWEAPON :
 			GameObject.Destroy(screen);
+			Deregister(GameManager.GameState.BUYWEAPON);
 			SingeltonBase<GameManager>.Instance.ChangeState (GameManager.SoundState.BUTTONCLICKSOUND);
 			SingeltonBase<GameManager>.Instance.SetCurrentGameState(SingeltonBase<GameManager>.Instance.GetPreviousGameState() );
 			break;
@@ -482,6 +483,7 @@ public class MenuManager : SingeltonBase<MenuManager> {
 		switch(status)
 		{
 			case UnityAdStatus.FAILED:
+			UserPrefs.isUpgradeAd = false;
 			SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.VIDEONOTAVAILABLE);
 			break;
 			
@@ -496,8 +498,8 @@ public class MenuManager : SingeltonBase<MenuManager> {
 						FreeUpgrade();
 					}
 									
-				// Both flags are cleared only after a finished video; a failed video leaves them
-				// set for the next ad.
+				// Both flags are cleared after a finished video; a failed one clears the upgrade
+				// flag above.
 				UserPrefs.isRewardedAd = false;
 				UserPrefs.isUpgradeAd = false;
 			break;
@@ -838,6 +840,12 @@ public class MenuManager : SingeltonBase<MenuManager> {
 	{
 		try
 		{
+			// The main menu's weapon shop has no WEAPONSCREEN entry; it upgrades through MainMManager.
+			if (!dictionary.ContainsKey(GameManager.GameState.WEAPONSCREEN.ToString()))
+			{
+				(dictionary[GameManager.GameState.MAINMENU.ToString()][0] as GameObject).GetComponent<MainMManager>().UpgradeGunForFree();
+				return;
+			}
 			List<object> values = dictionary[GameManager.GameState.WEAPONSCREEN.ToString()];
 			GameObject screen = values[0] as GameObject;
 			screen.GetComponent<WeaponScreenMenuManager>().UpgradeGunForFree();

@@ -295,6 +295,7 @@ public class MissionEndMenuManager : IMenuManager {
 		// state is.
 		if(SingeltonBase<PlayerDataController>.Instance.playerData.getPlayerGold() >= Constants.goldToRevive) {
 			SingeltonBase<PlayerDataController>.Instance.playerData.setPlayerGold (-Constants.goldToRevive);
+			SingeltonBase<PlayerDataController>.Instance.Save();
 			isRevivePlayer = true;
 			Time.timeScale = 1;
 			MissionManager.LastBullet = false;

@@ -16,12 +16,12 @@ public class PlayerDataController : SingeltonBase<PlayerDataController> {
 	[HideInInspector]
 	public PlayerData playerData = new PlayerData();
 
-	void Awake()
+	public override void Awake()
 	{
-		
+		base.Awake ();
+		if (SingeltonBase<PlayerDataController>.Instance != this) return;
 		Load();
 		Save();
-		DontDestroyOnLoad (gameObject);
 	}
 	void SetDefaultData()
 	{

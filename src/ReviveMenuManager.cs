@@ -6,7 +6,8 @@ public class ReviveMenuManager : MonoBehaviour {
 
     public UISprite watchVideo, GoldSprite;
 
-    public static bool isRevivePlayer = false;
+    // The flag that EnemyController, EnemyWave and Mission read.
+    public static bool isRevivePlayer { get { return MissionEndMenuManager.isRevivePlayer; } set { MissionEndMenuManager.isRevivePlayer = value; } }
     public static bool IS_REVIEW_PLAYER_SHOWN;
 	// Use this for initialization
 	void Start () {
@@ -115,6 +116,7 @@ public class ReviveMenuManager : MonoBehaviour {
         if(SingeltonBase<PlayerDataController>.Instance.playerData.getPlayerGold() >= Constants.goldToRevive)
         {
             SingeltonBase<PlayerDataController>.Instance.playerData.setPlayerGold(-Constants.goldToRevive);
+            SingeltonBase<PlayerDataController>.Instance.Save();
             isRevivePlayer = true;
             Time.timeScale = 1f;
             MissionManager.LastBullet = false;

@@ -167,6 +167,7 @@ public class Toggle : MonoBehaviour
 		
 		// Runs after the flags change. SetSound then pushes the new flags to GameManager.
 		UserPrefs.Save();
+		SingeltonBase<PlayerDataController>.Instance.Save();
 
 		SetSound();
 		// The click sound is requested after the mute state is reapplied.

@@ -35,9 +35,8 @@ public class ToggleButtons : MonoBehaviour
         else if (transform.parent.name == "FireToggle")
         {
             // On
-            if (UserPrefs.isAutoFire)
+            if (SingeltonBase<PlayerDataController>.Instance.playerData.autoFire)
             {
-                // Reads UserPrefs.isAutoFire, not the player data flag used by Toggle.
                 onBtn.SetActive(true);
                 offBtn.SetActive(false);
             }
@@ -91,7 +90,7 @@ public class ToggleButtons : MonoBehaviour
 
         else if (transform.parent.name == "FireToggle")
         {
-            UserPrefs.isAutoFire = !UserPrefs.isAutoFire;
+            SingeltonBase<PlayerDataController>.Instance.playerData.autoFire = !SingeltonBase<PlayerDataController>.Instance.playerData.autoFire;
         }
 
         else if (transform.parent.name == "MusicToggle")
@@ -101,6 +100,7 @@ public class ToggleButtons : MonoBehaviour
 
         // Saved before SetSound pushes the new flags to GameManager.
         UserPrefs.Save();
+        SingeltonBase<PlayerDataController>.Instance.Save();
 
         SetSound();
         SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND);

@@ -37,4 +37,18 @@ public class TutorialController : MonoBehaviour {
 			currentState = (TutorialState)SingeltonBase<PlayerDataController>.Instance.playerData.tutorialState;
 		}
 	}
+
+	/// <summary>
+	/// MiniMission.Start leaves mission 1's waves to the tutorial: they start once the mission is in
+	/// play (the HUD calls this when it registers).
+	/// </summary>
+	public void startGamePlay () {
+		if (UserPrefs.currentMissionNo == 1) {
+			foreach (MiniMission miniMission in FindObjectsOfType (typeof(MiniMission)) as MiniMission[]) {
+				if (miniMission.enemyWaveList.Count != 0) {
+					miniMission.startMovingZombies ();
+				}
+			}
+		}
+	}
 }

@@ -135,6 +135,16 @@ public class WeaponController : SingeltonBase<WeaponController>
 		itemsList[11] = new Shield(-35, 1800, "TIGER", "armor2", 2);
 		itemsList[12] = new Shield(-50, 3000, "JAGUAR", "armor3", 3);
 		itemsList[13] = new Shield(-75, 4200, "RHINO", "armor4", 4);
+		// The gun equipped in the shop is selected when a rig below carries it (the weapon's
+		// PlayerCapacityController id); the pistol rig serves 1 and 2, and the lower number wins.
+		GameObject[][] rigs = { gunPistol, gunPistol, gunShort_Pistol, gun_UMP, gunAK_47, gun_ACWR, ShotGun };
+		for (int i = rigs.Length - 1; i >= 0; i--)
+			foreach (GameObject part in rigs[i])
+			{
+				PlayerCapacityController gun = part.GetComponent<PlayerCapacityController>();
+				if (gun && PlayerDataController.Instance.playerData.GunsList[gun.id - 1].gunState == PlayerDataController.GUN_STATE.EQUIPED)
+					UserPrefs.selectedWeapons[0] = i + 1;
+			}
 		// selectedWeapons holds 1-based numbers, so 5 gives index 4 (Gun_Ak47). The value must be
 		// between 1 and 7 to index weaponsList.
 		currentWeaponId = UserPrefs.selectedWeapons[0] - 1;
@@ -356,7 +366,7 @@ public class WeaponController : SingeltonBase<WeaponController>
 		StartCoroutine(WaitBeforeGernadeThrow());
 
 		animator.SetBool("Gernade", true);
-		UserPrefs.totalGernades--;
+		SingeltonBase<PlayerDataController>.Instance.playerData.setPlayerGernades(-1);
 		UserPrefs.totalGernadeUsed++;
 		StartCoroutine(SetAnimationThrowGernadeToFalse());
 	}
@@ -408,7 +418,7 @@ public class WeaponController : SingeltonBase<WeaponController>
 		yield return new WaitForSeconds(2f);
 
 
-		if (UserPrefs.totalGernades <= 0)
+		if (SingeltonBase<PlayerDataController>.Instance.playerData.getPlayerGernades() <= 0)
 		{
 
 			weaponSwitcher.WeaponSwitch();

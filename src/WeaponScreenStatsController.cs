@@ -75,10 +75,11 @@ public class WeaponScreenStatsController : MonoBehaviour
         setBarValue(reloadSprite, FLOAT_RELOAD, progressWidth, playerGun.reloadTime);
         upgradePrice.text = getGunUpgradePrice(playerGun).ToString();
         buyCashPrice.text = getGunCashPrice(playerGun).ToString();
-        // Not purchased shows only Buy; equipped shows the already-equipped marker; every other
-        // state shows Equip.
+        // Not purchased shows Buy and the cash buy; equipped shows the already-equipped marker;
+        // every other state shows Equip.
         if (playerGun.gunState == PlayerDataController.GUN_STATE.LOCKED)
         {
+            setCashBuyButton(playerGun);
             upgradeButton.SetActive(false);
             freeUpgradeButton.SetActive(false);
             buyButton.SetActive(true);

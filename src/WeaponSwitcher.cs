@@ -171,7 +171,7 @@ public class WeaponSwitcher : MonoBehaviour
 	public void ActivateGernade()
 	{
 		// Does nothing when no grenades are left, so the current rifle stays shown.
-		if (UserPrefs.totalGernades > 0)
+		if (SingeltonBase<PlayerDataController>.Instance.playerData.getPlayerGernades() > 0)
 		{
 			activateGernade = true;
 			gernade.SetActive(true);

@@ -1,5 +1,9 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -34,13 +38,22 @@ public abstract class GameTest : IDisposable
 		StartGame();
 	}
 
+	// The game's writable static fields as a new process has them, taken before any test runs.
+	static readonly Dictionary<FieldInfo, object> firstValues = typeof(GameManager).Assembly.GetTypes()
+		.Where(type => !type.ContainsGenericParameters)
+		.SelectMany(type => type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+		.Where(field => !field.IsLiteral && !field.IsInitOnly)
+		.ToDictionary(field => field, field => Copy(field.GetValue(null)));
+
+	static object Copy(object value) => value is Array array ? array.Clone()
+		: value is IList list && value.GetType().IsGenericType ? Activator.CreateInstance(value.GetType(), list) : value;
+
 	/// <summary>As a new process would: no objects, and the game's static fields at their first values.</summary>
 	static void NewRun()
 	{
 		Host.Reset();
-		foreach (Type type in typeof(GameManager).Assembly.GetTypes())
-			if (!type.ContainsGenericParameters && type.TypeInitializer != null)
-				type.TypeInitializer.Invoke(null, null);
+		foreach (var first in firstValues)
+			first.Key.SetValue(null, Copy(first.Value));
 	}
 
 	protected static PlayerData Record => SingeltonBase<PlayerDataController>.Instance.playerData;

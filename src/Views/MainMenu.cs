@@ -59,8 +59,8 @@ public static partial class Views {
 			GameObject level = Button (missions, "Mission" + n, menu, "LoadLevel", n);
 			LevelSelectionMenuListnerNew node = level.AddComponent<LevelSelectionMenuListnerNew> ();
 			node.levelNumber = n;
-			node.lockedSprite = Go ("Lock", level);
-			node.SelectedSprite = Go ("Selected", level, false);
+			node.lockedSprite = Label (level, "Lock", "locked").gameObject;
+			node.SelectedSprite = Note (level, "Selected", "selected");
 			Label (level, "Number", n.ToString ());
 		}
 
@@ -102,6 +102,7 @@ public static partial class Views {
 		WeaponShopView (menu);
 		InventoryView (menu, inventory);
 		StoreView (menu, inventory);
+		MainMenuManagerView (menu);
 		return root;
 	}
 

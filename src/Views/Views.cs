@@ -10,6 +10,20 @@ public static partial class Views {
 	public static void RegisterAll () {
 		Host.RegisterScene (Constants.SCENE_MENU, MenuScene);
 		Host.RegisterResource ("Menus/MainMenu", MainMenu);
+		Host.RegisterResource ("Menus/Loading", LoadingScreen);
+		Host.RegisterScene (Constants.ENV_1, GameplayScene);
+		Host.RegisterResource (EnemyEnums.Name.HAMMER_HEAD_SHARK.ToString (), () => Enemy (EnemyEnums.Name.HAMMER_HEAD_SHARK, EnemyEnums.States.WANDER));
+		Host.RegisterResource (EnemyEnums.Name.BOSS.ToString (), () => Enemy (EnemyEnums.Name.BOSS, EnemyEnums.States.ATTACK));
+		Host.RegisterResource ("Menus/LevelSelectionScreen", LevelSelectionScreen);
+		Host.RegisterResource ("Menus/InventoryScreen", InventoryScreen);
+		Host.RegisterResource ("Menus/WeaponScreen", WeaponScreen);
+		Host.RegisterResource ("Menus/SubMenus/BuyBoostConfirm", BuyBoostConfirm);
+		Host.RegisterResource ("Menus/SubMenus/BuyGunConfirm", BuyGunConfirm);
+		Host.RegisterResource ("Menus/SubMenus/BuyItemConfirm", BuyItemConfirm);
+		Host.RegisterResource ("Menus/SubMenus/OutOfCash", OutOfCash);
+		Host.RegisterResource ("Menus/SubMenus/RewardScreen", () => VideoResultScreen ("RewardScreen"));
+		Host.RegisterResource ("Menus/SubMenus/VideoNotAvailableScreen", () => VideoResultScreen ("VideoNotAvailableScreen"));
+		Host.RegisterResource ("Menus/SubMenus/Settings", SettingsScreen);
 	}
 
 	static GameObject Go (string name, GameObject parent = null, bool active = true, string tag = null) {

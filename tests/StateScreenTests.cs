@@ -1,0 +1,68 @@
+using UnityEngine;
+using Xunit;
+using State = GameManager.GameState;
+
+public class StateScreenTests : GameTest
+{
+	static State Current => SingeltonBase<GameManager>.Instance.GetCurrentGameState();
+
+	static string Text(string name) => Host.Find(name).GetComponent<UILabel>().text;
+
+	static void Tap(string name)
+	{
+		Assert.True(UICamera.Click(Host.Find(name)), name);
+		Host.Run(0.1f);
+	}
+
+	[Fact]
+	public void ALevelLeadsToTheInventoryWhereABoostAndAGunAreBoughtAndTheGunUpgraded()
+	{
+		StartGame();
+		Record.setPlayerGold(2900);
+		Tap("LevelSelection");
+		Tap("Level2");
+		Assert.Equal(State.LEVELSELECTIONMENU, Current);
+		Tap("Level1");
+		Assert.Equal(State.INVENTORYSCREEN, Current);
+		Tap("DoubleCash");
+		Assert.Equal("DOUBLE CASH", Text("BoostName"));
+		Tap("BuyBoostConfirmYes");
+		Assert.Null(Host.Find("BuyBoostConfirm(Clone)"));
+		Assert.False(Host.Find("DoubleCash").GetComponent<BoxCollider>().enabled);
+		Tap("Weapons");
+		Tap("Weapon1");
+		Tap("Buy");
+		Tap("BuyGunConfirmYes");
+		Assert.Equal(State.WEAPONSCREEN, Current);
+		Tap("Equip");
+		int price = int.Parse(Text("UpgradePrice"));
+		Tap("Upgrade");
+		Tap("BuyGunConfirmYes");
+		Host.Run(2.5f);
+		Assert.Equal((3000 - 1000 - 650 - price).ToString(), Text("PlayerGold"));
+
+		Restart();
+		Assert.Equal(3000 - 1000 - 650 - price, Record.getPlayerGold());
+		Assert.True(Record.isDoubleCash);
+		Assert.Equal(PlayerDataController.GUN_STATE.EQUIPED, Record.GunsList[0].gunState);
+		Assert.Equal(2, Record.GunsList[0].gunLevel);
+	}
+
+	[Fact]
+	public void BackClosesTheOutOfCashPopupOverTheScreenThatOpenedIt()
+	{
+		StartGame();
+		Tap("LevelSelection");
+		Tap("Level1");
+		Tap("MedKits1");
+		Assert.Equal(State.OUTOFCASH, Current);
+		for (int i = 0; i < 2; i++)
+		{
+			Host.KeyDown(KeyCode.Escape);
+			Host.Run(0.1f);
+			Assert.Equal(State.INVENTORYSCREEN, Current);
+			Assert.Null(Host.Find("OutOfCash(Clone)"));
+		}
+		Assert.DoesNotContain(Host.Log, line => line.StartsWith("ERROR"));
+	}
+}

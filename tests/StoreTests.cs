@@ -1,0 +1,110 @@
+using System;
+using UnityEngine;
+using Xunit;
+using PlayerPrefs = PreviewLabs.PlayerPrefs;
+
+public class StoreTests : GameTest, IDisposable
+{
+	public StoreTests() => Fresh();
+
+	void IDisposable.Dispose()
+	{
+		Fresh();
+		Dispose();
+	}
+
+	/// <summary>The statics these tests rest on or change, as a new process has them (they outlive Host.Reset).</summary>
+	static void Fresh()
+	{
+		StoreManager.answerPaid = false;
+		AdsManager.rewardedVideoReady = true;
+		UserPrefs.isIgnoreAds = UserPrefs.isCoinsPurchsed = false;
+		UserPrefs.isGameStart = true;
+		UserPrefs.lastRewardTime = "0";
+	}
+
+	static string Text(string name) => Host.Find(name).GetComponent<UILabel>().text;
+	static bool Shown(string name) => Host.Find(name) != null;
+
+	static void Tap(string name)
+	{
+		Assert.True(UICamera.Click(Host.Find(name)), name);
+		Host.Run(1f);
+	}
+
+	[Fact]
+	public void UnpaidPacksShowTheGamesMessageAndRestoreGivesNothing()
+	{
+		StartGame();
+		Tap("Store");
+		foreach (string pack in new[] { "GoldPack3", "CashPack8" })
+		{
+			Tap(pack);
+			Assert.Equal("Unable to buy gold.", Text("UnsuccessfulPurchaseText"));
+			Tap("UnsuccessfulPurchaseClose");
+		}
+		Tap("Restore");
+		Assert.False(Shown("PurchaseSuccessful"));
+		Restart();
+		Assert.Equal(100, Record.getPlayerGold());
+		Assert.Equal(100, Record.getPlayerCash());
+	}
+
+	[Fact]
+	public void PaidPacksAddTheirAmountSavedAndShowSuccess()
+	{
+		StoreManager.answerPaid = true;
+		StartGame();
+		Tap("Store");
+		Tap("GoldPack2");
+		Assert.True(Shown("PurchaseSuccessful"));
+		Tap("PurchaseSuccessfulClose");
+		Tap("CashPack7");
+		Assert.True(Shown("PurchaseSuccessful"));
+		Host.Run(2f);
+		Assert.Equal("350", Text("PlayerGold"));
+		Restart();
+		Assert.Equal(350, Record.getPlayerGold());
+		Assert.Equal(100100, Record.getPlayerCash());
+	}
+
+	[Theory]
+	[InlineData(true, null, "VideoReward", 110)]
+	[InlineData(false, null, "NoVideoReward", 100)]
+	[InlineData(false, "LevelSelection", "VideoNotAvailableScreen", 100)]
+	public void FreeGoldVideoGivesTenSavedOnCloseOrNothingWithoutVideo(bool ready, string screen, string popup, int gold)
+	{
+		AdsManager.rewardedVideoReady = ready;
+		StartGame();
+		if (screen != null) Tap(screen);
+		Tap("FreeGold");
+		Assert.True(Shown(popup + "Title"));
+		if (ready) Assert.Equal("10", Text("RewardedGold"));
+		Tap(popup + "Close");
+		Assert.False(Shown(popup + "Title"));
+		Restart();
+		Assert.Equal(gold, Record.getPlayerGold());
+	}
+
+	[Theory]
+	[InlineData(1439, false)]
+	[InlineData(1441, true)]
+	public void DailyBonusAndWelcomeBackOpenADayAfterTheClaimAndTheLastSave(int minutesAgo, bool opens)
+	{
+		StartGame();
+		Assert.True(Shown("DailyBonus"));
+		Assert.False(Shown("WelcomeBack"));
+		Tap("DailyBonusAccept");
+		Restart();
+		Assert.False(Shown("DailyBonus"));
+
+		string time = DateTime.Now.AddMinutes(-minutesAgo).ToBinary().ToString();
+		PlayerPrefs.SetString("lastRewardTime", time);
+		PlayerPrefs.SetString("lastPlayDateTime", time);
+		PlayerPrefs.Flush();
+		Fresh();
+		Restart();
+		Assert.Equal(opens, Shown("DailyBonus"));
+		Assert.Equal(opens, Shown("WelcomeBack"));
+	}
+}
