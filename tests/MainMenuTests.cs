@@ -61,4 +61,16 @@ public class MainMenuTests : GameTest
 		Back();
 		Assert.True(Host.QuitRequested);
 	}
+
+	[Fact]
+	public void TheBoostPopupLeavesTheMainMenuInChargeOfTheBackKey()
+	{
+		StartGame();
+		Record.setPlayerGold(5000);
+		Tap("Boosts");
+		Tap("FiftyDamage");
+		Tap("ConfirmBoostNo");
+		Back();
+		Assert.True(Shown("MainMenuScreen"));
+	}
 }

@@ -41,16 +41,7 @@ public static partial class Views {
 		boostTab.AddComponent<CustomToggleUI> ();
 		inventory.gernadesBoostScreen = Label (items, "GrenadesOwned");
 		inventory.HealthKitsBoostScreen = Label (items, "MedKitsOwned");
-		for (int i = 0; i < 6; i++) {
-			bool grenade = i < 3;
-			int count = grenade ? Constants.grenadePacks[i] : Constants.medicalKitPacks[i - 3];
-			PlayerItem item = SelfButton (items, (grenade ? "Grenades" : "MedKits") + count, inventory, "BuyItem").AddComponent<PlayerItem> ();
-			item.isGernadeItem = grenade;
-			item.itemCount = count;
-			item.itemPrice = grenade ? Constants.grenadePacksPrice[i] : Constants.medicalKitPacksPrice[i - 3];
-			item.countLabel = Label (item.gameObject, "Count");
-			item.priceLabel = Label (item.gameObject, "Price");
-		}
+		ItemTiles (items, inventory);
 		for (int i = 0; i < 2; i++) {
 			SheildItem shield = SelfButton (items, i == 0 ? "ShieldUpgrade" : "ShieldRepair", inventory, "UpgradeOrRepairSheildItem").AddComponent<SheildItem> ();
 			shield.isUpgarde = i == 0;
@@ -61,19 +52,7 @@ public static partial class Views {
 			shield.bgCollider = shield.GetComponent<BoxCollider> ();
 			if (i == 0) shield.armerSprite = Add<UISprite> ("Armour", shield.gameObject);
 		}
-		for (int i = 0; i < boosts.GetLength (0); i++) {
-			PlayerItemBoost boost = SelfButton (boostTab, boosts[i, 0], inventory, "BuyBoost").AddComponent<PlayerItemBoost> ();
-			boost.boostType = (InventoryMenuManager.BOOST_TYPES)i;
-			boost.itemPrice = 1000;
-			boost.BoostName = boosts[i, 1];
-			boost.message = boosts[i, 2];
-			boost.PermanentMessage = "Permanent boost";
-			boost.priteName = boosts[i, 0];
-			boost.priceLabel = Label (boost.gameObject, "Price");
-			boost.boostCollider = boost.GetComponent<BoxCollider> ();
-			boost.selectedBoost = Add<UISprite> ("Selected", boost.gameObject, false);
-			Label (boost.selectedBoost.gameObject, "Owned", "OWNED");
-		}
+		BoostTiles (boostTab, inventory);
 
 		GameObject popup = menu.SubMenusList[(int)Popups.CONFIRM_BUY_ITEM];
 		Button (popup, "ConfirmBuyItemYes", inventory, "ConfirmItemBuy");
@@ -82,14 +61,7 @@ public static partial class Views {
 		Button (popup, "ConfirmBuyShieldYes", inventory, "ConfirmUpgradeOrRepair");
 		Close (menu, Popups.CONFIRM_BUY_SHEILD, "hideSubmenu", true);
 		popup = menu.SubMenusList[(int)Popups.CONFIRM_BOOST];
-		BoostConfirm confirm = popup.AddComponent<BoostConfirm> ();
-		confirm.BoostNameLabel = Label (popup, "BoostName");
-		confirm.MessageLabel = Label (popup, "BoostMessage");
-		confirm.PMessageLabel = Label (popup, "BoostPermanent");
-		confirm.PriceLabel = Label (popup, "BoostPrice");
-		confirm.boostSprite = Add<UISprite> ("BoostSprite", popup);
-		confirm.tweenScale = popup.AddComponent<TweenScale> ();
-		confirm.tweenRotation = popup.AddComponent<TweenRotation> ();
+		BoostConfirmView (popup);
 		Button (popup, "ConfirmBoostYes", inventory, "ConfirmBoostBuy");
 		Button (popup, "ConfirmBoostNo", inventory, "cancelBoostBuy");
 	}
