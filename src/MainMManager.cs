@@ -139,7 +139,11 @@ public class MainMManager : IMenuManager
         playerRank.text = SingeltonBase<PlayerDataController>.Instance.playerData.getPlayerRank().ToString();
         playerGold.text = SingeltonBase<PlayerDataController>.Instance.playerData.getPlayerGold().ToString();
         playerCash.text = SingeltonBase<PlayerDataController>.Instance.playerData.getPlayerCash().ToString();
-
+        // A rank gained in the last mission: the popup shows its rewards, given when it closes.
+        if (SingeltonBase<PlayerRankController>.Instance.isRankUp)
+        {
+            ShowSubScreen(SUB_SCREEN_NAMES.RANK_UP.GetHashCode());
+        }
 
         
         // The welcome-back check runs only once per app start; WelcomeBack clears the flag.
@@ -844,6 +848,7 @@ public class MainMManager : IMenuManager
 
             // Bullets from the reward go to the first gun only.
             SingeltonBase<PlayerDataController>.Instance.playerData.GunsList[0].totalBullets += SingeltonBase<PlayerRankController>.Instance.rankData[SingeltonBase<PlayerDataController>.Instance.playerData.getPlayerRank() - 1].bullets;
+            SingeltonBase<PlayerDataController>.Instance.Save();
             RefreshPlayerData();
         }
     }

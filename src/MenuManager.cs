@@ -70,8 +70,9 @@ public class MenuManager : SingeltonBase<MenuManager> {
 	
 	public void BackButtonHandling( )
 	{
-		// Throws KeyNotFoundException if no screen registered under the current state, so the back
-		// key needs every reachable state to have a registered screen.
+		// A state with no registered screen (CPCategory, SHOWAD, LASTBULLETANIMATION, ...) ignores
+		// the back key.
+		if (!dictionary.ContainsKey(SingeltonBase<GameManager>.Instance.GetCurrentGameState().ToString())) return;
 		List<object> values = dictionary[SingeltonBase<GameManager>.Instance.GetCurrentGameState().ToString()];
 		GameObject screen = values[0] as GameObject;
 		switch (SingeltonBase<GameManager>.Instance.GetCurrentGameState ()) 
@@ -488,9 +489,15 @@ public class MenuManager : SingeltonBase<MenuManager> {
 			break;
 			
 			case UnityAdStatus.FINISHED:
-					// A finished video grants a free gun upgrade when isUpgradeAd is set, and
-					// otherwise opens the reward screen.
-					if (!UserPrefs.isUpgradeAd)
+					// A finished video revives the player on the revive screen, grants a free gun
+					// upgrade when isUpgradeAd is set, and otherwise opens the reward screen.
+					if (SingeltonBase<GameManager>.Instance.GetCurrentGameState() == GameManager.GameState.REVIVE)
+					{
+						GameManager.isGameOver = false;
+						Revive();
+						SingeltonBase<GameManager>.Instance.ChangeState(GameManager.GameState.GAMEPLAY);
+					}
+					else if (!UserPrefs.isUpgradeAd)
 					{
 						SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.REWARD);
 					}else

@@ -153,9 +153,12 @@ public class MissionEndMenuManager : IMenuManager {
 		// the mission bonus is doubled: 12 kills, bonus 50 and doubleCash 2 show 12 + 100 = 112.
 		startLabelCounter(totalGold, MissionManager.totalKills + MissionManager.mission[UserPrefs.currentMissionNo-1].gold * doubleCash);
 		startLabelCounter(missionCompleteBonus,MissionManager.mission[UserPrefs.currentMissionNo-1].gold);
+		startLabelCounter(totalCash, MissionManager.mission[UserPrefs.currentMissionNo-1].cashToEarn);
 		
-		// setPlayerGold is passed an amount to add, as UseGoldToRevive passes a negative one.
-		SingeltonBase<PlayerDataController>.Instance.playerData.setPlayerGold (MissionManager.mission[UserPrefs.currentMissionNo-1].gold * doubleCash);
+		// setPlayerGold is passed an amount to add, as UseGoldToRevive passes a negative one. The
+		// player gets the total shown and the mission's cash.
+		SingeltonBase<PlayerDataController>.Instance.playerData.setPlayerGold (MissionManager.totalKills + MissionManager.mission[UserPrefs.currentMissionNo-1].gold * doubleCash);
+		SingeltonBase<PlayerDataController>.Instance.playerData.setPlayerCash (MissionManager.mission[UserPrefs.currentMissionNo-1].cashToEarn);
 		SingeltonBase<PlayerDataController>.Instance.Save();
 		
 	}
@@ -302,6 +305,7 @@ public class MissionEndMenuManager : IMenuManager {
 			// Clearing isGameOver lets gameplay continue after MenuManager.Revive.
 			GameManager.isGameOver = false;
 			SingeltonBase<MenuManager>.Instance.Revive();
+			SingeltonBase<GameManager>.Instance.ChangeState(GameManager.GameState.GAMEPLAY);
 		}
 	}
 	public void Die()

@@ -25,6 +25,7 @@ public static partial class Views {
 		Part (root, "Head", new Vector3 (0, 0.9f, 0), 0.3f, 0.6f);
 		Part (root, "RLeg", new Vector3 (0.25f, -1f, 0), 0.2f, 0.8f);
 		Part (root, "LLeg", new Vector3 (-0.25f, -1f, 0), 0.2f, 0.8f);
+		DressEnemy (root);
 		return root;
 	}
 

@@ -81,6 +81,7 @@ public static partial class Views {
 		levels.Levels = new GameObject[24];
 		for (int n = 0; n < levels.Levels.Length; n++)
 			levels.Levels[n] = Level (levels.gameObject, n + 1);
+		DressGameplay (hud, eye, navigation, levels);
 	}
 
 	static HudMenuManager Hud () {

@@ -14,6 +14,7 @@ public static partial class Views {
 		Add<UISprite> ("select", root).gameObject.AddComponent<LoadingRotation> ();
 		Add<UISprite> ("Soldier", root).gameObject.AddComponent<Loading> ();
 		Add<ManageBlackOut> ("BlackOut", root);
+		DressLoading (root);
 		return root;
 	}
 }

@@ -103,6 +103,7 @@ public static partial class Views {
 		InventoryView (menu, inventory);
 		StoreView (menu, inventory);
 		MainMenuManagerView (menu);
+		DressMainMenu (menu);
 		return root;
 	}
 

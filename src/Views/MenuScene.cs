@@ -54,6 +54,7 @@ public static partial class Views {
 		Add<StoreManager> ("StoreManager");
 		TapdaqListener tapdaq = Add<TapdaqListener> ("TapdaqListener");
 		tapdaq.CrosspromotionContainer = Go ("CrossPromotion", tapdaq.gameObject, false);
+		Label (tapdaq.CrosspromotionContainer, "CrossPromotionTitle", "More games");
 		tapdaq.CrossPromotionImage = Add<Image> ("CrossPromotionImage", tapdaq.CrosspromotionContainer);
 		Button (tapdaq.CrosspromotionContainer, "CrossPromotionGetItNow", tapdaq, "ClickCategory");
 		Button (tapdaq.CrosspromotionContainer, "CrossPromotionNotNow", tapdaq, "ClickCategoryNotNow");

@@ -24,6 +24,14 @@ public static partial class Views {
 		Host.RegisterResource ("Menus/SubMenus/RewardScreen", () => VideoResultScreen ("RewardScreen"));
 		Host.RegisterResource ("Menus/SubMenus/VideoNotAvailableScreen", () => VideoResultScreen ("VideoNotAvailableScreen"));
 		Host.RegisterResource ("Menus/SubMenus/Settings", SettingsScreen);
+		Host.RegisterResource ("BulletWithCamera", BulletWithCamera);
+		Host.RegisterResource ("Menus/SubMenus/LevelCompleteScreen", () => MissionEndScreen ("LevelCompleteScreen"));
+		Host.RegisterResource ("Menus/SubMenus/LevelFailScreen", () => MissionEndScreen ("LevelFailScreen"));
+		Host.RegisterResource ("Menus/SubMenus/LevelEnjoyScreen", () => MissionEndScreen ("LevelEnjoyScreen", 1));
+		Host.RegisterResource ("Menus/SubMenus/RateUsScreen", () => MissionEndScreen ("RateUsScreen", 2));
+		Host.RegisterResource ("Menus/SubMenus/ReviveScreen", ReviveScreen);
+		Host.RegisterResource ("Menus/SubMenus/PauseScreen", PauseScreen);
+		Host.RegisterResource ("Menus/SubMenus/GameCompletePopup", () => VideoResultScreen ("GameCompletePopup"));
 	}
 
 	static GameObject Go (string name, GameObject parent = null, bool active = true, string tag = null) {

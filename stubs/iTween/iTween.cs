@@ -62,7 +62,7 @@ public class iTween : MonoBehaviour
         bool local = Get(args, "islocal", false);
         Vector3 now = Read(target.transform, type, local);
         Write(target.transform, type, local, Target(args, type, now));
-        args[type == "move" ? "position" : type] = now;
+        args[type == "move" ? "position" : type == "rotate" ? "rotation" : type] = now;
         args.Remove("x"); args.Remove("y"); args.Remove("z");
         Launch(target, type, args);
     }
