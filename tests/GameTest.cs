@@ -57,6 +57,19 @@ public abstract class GameTest : IDisposable
 	}
 
 	protected static PlayerData Record => SingeltonBase<PlayerDataController>.Instance.playerData;
+	protected static GameManager.GameState Current => SingeltonBase<GameManager>.Instance.GetCurrentGameState();
+	protected static string Text(string name) => Host.Find(name).GetComponent<UILabel>().text;
+	protected static bool Shown(string name) => Host.Find(name) != null;
+
+	/// <summary>How long the game runs after each tap.</summary>
+	protected virtual float TapSeconds => 0.1f;
+
+	/// <summary>NGUI's click on the active object of that name, as the example's tap.</summary>
+	protected void Tap(string name)
+	{
+		Assert.True(UICamera.Click(Host.Find(name)), name);
+		Host.Run(TapSeconds);
+	}
 
 	public void Dispose()
 	{

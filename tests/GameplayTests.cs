@@ -5,14 +5,6 @@ public class GameplayTests : GameTest
 {
 	const string Shark = "HAMMER_HEAD_SHARK(Clone)", Boss = "BOSS(Clone)";
 
-	static GameManager.GameState State => SingeltonBase<GameManager>.Instance.GetCurrentGameState();
-
-	static void Tap(string name)
-	{
-		UICamera.Click(Host.Find(name));
-		Host.Run(0.1f);
-	}
-
 	/// <summary>From the main menu into mission n (open), past the loading screen.</summary>
 	void Play(int mission)
 	{
@@ -85,7 +77,7 @@ public class GameplayTests : GameTest
 		Assert.Equal(2, MissionManager.currentMission.enemyKilled);
 		Assert.Equal(2, MissionManager.currentMission.TotalEnemiesToKill);
 		Assert.Equal(2, MissionManager.totalKills);
-		Assert.Equal(GameManager.GameState.LASTBULLETANIMATION, State);
+		Assert.Equal(GameManager.GameState.LASTBULLETANIMATION, Current);
 		Assert.True(MissionManager.LastBullet);
 		Assert.Equal(0.35f, Time.timeScale);
 	}
@@ -103,8 +95,8 @@ public class GameplayTests : GameTest
 		Assert.Equal(player.CurrentHealth / player.MaxHealth, Host.Find("HUD/HudPanel/HealthBar").GetComponent<UISprite>().fillAmount, 3);
 
 		player.CurrentHealth = 1f;
-		for (int i = 0; i < 100 && State == GameManager.GameState.GAMEPLAY; i++) Host.Run(0.1f);
-		Assert.Equal(GameManager.GameState.REVIVE, State);
+		for (int i = 0; i < 100 && Current == GameManager.GameState.GAMEPLAY; i++) Host.Run(0.1f);
+		Assert.Equal(GameManager.GameState.REVIVE, Current);
 		Assert.True(GameManager.isGameOver);
 	}
 }

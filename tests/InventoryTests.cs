@@ -3,17 +3,11 @@ using Xunit;
 
 public class InventoryTests : GameTest
 {
-	static string Text(string name) => Host.Find(name).GetComponent<UILabel>().text;
-	static bool Shown(string name) => Host.Find(name) != null;
+	protected override float TapSeconds => 0.6f;
 
-	static void Tap(string name)
-	{
-		Assert.True(UICamera.Click(Host.Find(name)), name);
-		Host.Run(0.6f);
-	}
 
 	/// <summary>Gives the player that much gold and opens the store screen.</summary>
-	static void OpenStore(long gold)
+	void OpenStore(long gold)
 	{
 		Record.setPlayerGold(gold - Record.getPlayerGold());
 		Tap("Items");

@@ -3,15 +3,6 @@ using Xunit;
 
 public class MainMenuTests : GameTest
 {
-	static string Text(string name) => Host.Find(name).GetComponent<UILabel>().text;
-	static bool Shown(string name) => Host.Find(name) != null;
-
-	static void Tap(string name)
-	{
-		Assert.True(UICamera.Click(Host.Find(name)), name);
-		Host.Run(0.1f);
-	}
-
 	static void Back()
 	{
 		Host.KeyDown(KeyCode.Escape);
@@ -22,7 +13,7 @@ public class MainMenuTests : GameTest
 	public void FirstStartShowsTheMainMenuWithThePlayersFigures()
 	{
 		StartGame();
-		Assert.Equal(GameManager.GameState.MAINMENU, SingeltonBase<GameManager>.Instance.GetCurrentGameState());
+		Assert.Equal(GameManager.GameState.MAINMENU, Current);
 		Assert.Equal("1", Text("PlayerRank"));
 		Assert.Equal("100", Text("PlayerGold"));
 		Assert.Equal("100", Text("PlayerCash"));
@@ -30,10 +21,11 @@ public class MainMenuTests : GameTest
 	}
 
 	[Fact]
-	public void BackClosesThePopupThenWalksBackAndTwoPressesOnTheMainMenuQuit()
+	public void BackClosesThePopupWalksBackAndTwoPressesOnTheMainMenuQuitUnlessAScreenSwitchComesBetween()
 	{
 		StartGame();
 		Tap("DailyBonusClose");
+		Back();
 		Tap("Settings");
 		Back();
 		Assert.False(Shown("SettingsPopup"));
@@ -42,19 +34,6 @@ public class MainMenuTests : GameTest
 		Assert.True(Shown("InventoryScreen"));
 		Back();
 		Assert.True(Shown("MissionsScreen"));
-		Back();
-		Assert.True(Shown("MainMenuScreen"));
-		Assert.False(Host.QuitRequested);
-		Back();
-		Assert.True(Host.QuitRequested);
-	}
-
-	[Fact]
-	public void AScreenSwitchBetweenTwoBackPressesOnTheMainMenuKeepsTheGameRunning()
-	{
-		StartGame();
-		Back();
-		Tap("Play");
 		Back();
 		Assert.True(Shown("MainMenuScreen"));
 		Assert.False(Host.QuitRequested);

@@ -6,17 +6,7 @@ public class MissionEndTests : GameTest
 {
 	const string Shark = "HAMMER_HEAD_SHARK(Clone)", Boss = "BOSS(Clone)";
 
-	static State Current => SingeltonBase<GameManager>.Instance.GetCurrentGameState();
-
-	static string Text(string name) => Host.Find(name).GetComponent<UILabel>().text;
-
 	static vp_DamageHandler Player => GameObject.FindWithTag("Player").GetComponent<vp_DamageHandler>();
-
-	static void Tap(string name)
-	{
-		Assert.True(UICamera.Click(Host.Find(name)), name);
-		Host.Run(0.1f);
-	}
 
 	static void RunUntil(State state)
 	{
@@ -38,7 +28,7 @@ public class MissionEndTests : GameTest
 	}
 
 	/// <summary>Three head shots fell each enemy of mission 1; the last one fires the bullet camera.</summary>
-	static void Win()
+	void Win()
 	{
 		foreach (string enemy in new[] { Shark, Boss })
 			for (int i = 0; i < 3; i++)

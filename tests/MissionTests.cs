@@ -3,14 +3,6 @@ using Xunit;
 
 public class MissionTests : GameTest
 {
-	static void Tap(string name)
-	{
-		UICamera.Click(Host.Find(name));
-		Host.Run(0.1f);
-	}
-
-	static GameManager.GameState State => SingeltonBase<GameManager>.Instance.GetCurrentGameState();
-
 	[Fact]
 	public void PlayGoesThroughTheLoadingScreenToTheMissionWithTheHudRegistered()
 	{
@@ -18,11 +10,11 @@ public class MissionTests : GameTest
 		Tap("Play");
 		Tap("Mission1");
 		Tap("PlayMission");
-		Assert.Equal(GameManager.GameState.LOADING, State);
+		Assert.Equal(GameManager.GameState.LOADING, Current);
 		Assert.NotNull(Host.Find("Loading(Clone)/LoadingText"));
 
 		Host.Run(2f);
-		Assert.Equal(GameManager.GameState.GAMEPLAY, State);
+		Assert.Equal(GameManager.GameState.GAMEPLAY, Current);
 		Assert.Null(Host.Find("Loading(Clone)"));
 		Assert.NotNull(Host.Find("Level1"));
 		Assert.Null(Host.Find("Level2"));

@@ -3,12 +3,6 @@ using Xunit;
 
 public class SettingsTests : GameTest
 {
-	static void Tap(string name)
-	{
-		Assert.True(UICamera.Click(Host.Find(name)), name);
-		Host.Run(0.1f);
-	}
-
 	static string Sprite(string name) => Host.Find(name).GetComponent<UISprite>().spriteName;
 
 	[Fact]

@@ -4,16 +4,6 @@ using State = GameManager.GameState;
 
 public class StateScreenTests : GameTest
 {
-	static State Current => SingeltonBase<GameManager>.Instance.GetCurrentGameState();
-
-	static string Text(string name) => Host.Find(name).GetComponent<UILabel>().text;
-
-	static void Tap(string name)
-	{
-		Assert.True(UICamera.Click(Host.Find(name)), name);
-		Host.Run(0.1f);
-	}
-
 	[Fact]
 	public void ALevelLeadsToTheInventoryWhereABoostAndAGunAreBoughtAndTheGunUpgraded()
 	{
@@ -30,13 +20,13 @@ public class StateScreenTests : GameTest
 		Assert.Null(Host.Find("BuyBoostConfirm(Clone)"));
 		Assert.False(Host.Find("DoubleCash").GetComponent<BoxCollider>().enabled);
 		Tap("Weapons");
-		Tap("Weapon1");
-		Tap("Buy");
+		Tap("GunItem1");
+		Tap("BuyGun");
 		Tap("BuyGunConfirmYes");
 		Assert.Equal(State.WEAPONSCREEN, Current);
-		Tap("Equip");
-		int price = int.Parse(Text("UpgradePrice"));
-		Tap("Upgrade");
+		Tap("EquipGun");
+		int price = int.Parse(Text("GoldPrice"));
+		Tap("UpgradeGun");
 		Tap("BuyGunConfirmYes");
 		Host.Run(2.5f);
 		Assert.Equal((3000 - 1000 - 650 - price).ToString(), Text("PlayerGold"));

@@ -3,34 +3,9 @@ using UnityEngine;
 using Xunit;
 using PlayerPrefs = PreviewLabs.PlayerPrefs;
 
-public class StoreTests : GameTest, IDisposable
+public class StoreTests : GameTest
 {
-	public StoreTests() => Fresh();
-
-	void IDisposable.Dispose()
-	{
-		Fresh();
-		Dispose();
-	}
-
-	/// <summary>The statics these tests rest on or change, as a new process has them (they outlive Host.Reset).</summary>
-	static void Fresh()
-	{
-		StoreManager.answerPaid = false;
-		AdsManager.rewardedVideoReady = true;
-		UserPrefs.isIgnoreAds = UserPrefs.isCoinsPurchsed = false;
-		UserPrefs.isGameStart = true;
-		UserPrefs.lastRewardTime = "0";
-	}
-
-	static string Text(string name) => Host.Find(name).GetComponent<UILabel>().text;
-	static bool Shown(string name) => Host.Find(name) != null;
-
-	static void Tap(string name)
-	{
-		Assert.True(UICamera.Click(Host.Find(name)), name);
-		Host.Run(1f);
-	}
+	protected override float TapSeconds => 1f;
 
 	[Fact]
 	public void UnpaidPacksShowTheGamesMessageAndRestoreGivesNothing()
@@ -102,7 +77,6 @@ public class StoreTests : GameTest, IDisposable
 		PlayerPrefs.SetString("lastRewardTime", time);
 		PlayerPrefs.SetString("lastPlayDateTime", time);
 		PlayerPrefs.Flush();
-		Fresh();
 		Restart();
 		Assert.Equal(opens, Shown("DailyBonus"));
 		Assert.Equal(opens, Shown("WelcomeBack"));

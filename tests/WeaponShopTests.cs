@@ -4,18 +4,12 @@ using State = PlayerDataController.GUN_STATE;
 
 public class WeaponShopTests : GameTest
 {
-	static string Text(string name) => Host.Find(name).GetComponent<UILabel>().text;
-	static bool Shown(string name) => Host.Find(name) != null;
+	protected override float TapSeconds => 0.6f;
+
 	static bool Marked(string name) => Host.Find(name).GetComponent<UISprite>().enabled;
 
-	static void Tap(string name)
-	{
-		Assert.True(UICamera.Click(Host.Find(name)), name);
-		Host.Run(0.6f);
-	}
-
 	/// <summary>Sets the balances and the gun's state, then opens the weapon screen on that gun.</summary>
-	static void OpenShop(int gunId, long gold, long cash, State state)
+	void OpenShop(int gunId, long gold, long cash, State state)
 	{
 		Record.setPlayerGold(gold - Record.getPlayerGold());
 		Record.setPlayerCash(cash - Record.getPlayerCash());

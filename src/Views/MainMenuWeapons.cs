@@ -8,7 +8,19 @@ public static partial class Views {
 	static void WeaponShopView (MainMManager menu) {
 		WeaponShopManager shop = menu.weaponShop;
 		shop.mainMManager = menu;
-		GameObject list = Go ("GunList", shop.gameObject);
+		shop.weaponScreenStatsController = GunCardsAndStats (shop.gameObject, shop, "OnEquipe");
+		shop.weaponScreenStatsController.cashBuyButton.GetComponent<UIButton> ().onClick.Add (new EventDelegate (shop, "OnBuybyCashWeapon"));
+		shop.weaponScreenStatsController.buyBullet.GetComponent<UIButton> ().onClick.Add (new EventDelegate (shop, "BuyBullets"));
+
+		GameObject confirm = menu.SubMenusList[(int)MainMManager.SUB_SCREEN_NAMES.CONFIRM_BUY_WEAPON];
+		Button (confirm, "ConfirmBuyWeaponYes", shop, "ConfirmBuyOrUpGrade");
+		Button (confirm, "ConfirmBuyWeaponNo", shop, "cancelBuyOrUpGrade");
+	}
+
+	/// <summary>The gun cards (GunItemStats, one per gun of the menu scene's table) and the stats panel
+	/// of a weapon screen, their buttons handled by shop.</summary>
+	static WeaponScreenStatsController GunCardsAndStats (GameObject parent, MonoBehaviour shop, string equip) {
+		GameObject list = Go ("GunList", parent);
 		for (int id = 1; id <= guns.GetLength (0); id++) {
 			GunItemStats card = SelfButton (list, "GunItem" + id, shop, "OnGunSelected").AddComponent<GunItemStats> ();
 			card.gunId = id;
@@ -21,7 +33,7 @@ public static partial class Views {
 			card.gunLockedPanel = Label (card.gameObject, "Locked", "Locked").gameObject;
 		}
 
-		WeaponScreenStatsController stats = shop.weaponScreenStatsController = Add<WeaponScreenStatsController> ("WeaponStats", shop.gameObject);
+		WeaponScreenStatsController stats = Add<WeaponScreenStatsController> ("WeaponStats", parent);
 		GameObject panel = stats.gameObject;
 		System.Func<string, string, GameObject> button = (name, method) => {
 			GameObject go = Button (panel, name, method == null ? null : shop, method);
@@ -39,21 +51,19 @@ public static partial class Views {
 		stats.accuracySprite = Add<UISprite> ("AccuracyBar", panel);
 		stats.fireRateSprite = Add<UISprite> ("FireRateBar", panel);
 		stats.reloadSprite = Add<UISprite> ("ReloadBar", panel);
+		stats.durabilitySprite = Add<UISlider> ("Durability", panel);
 		stats.upgradeButton = button ("UpgradeGun", "OnUpgrade");
 		stats.freeUpgradeButton = button ("FreeUpgradeGun", "UpgradeFree");
 		stats.buyButton = button ("BuyGun", "OnBuyWeapon");
-		stats.cashBuyButton = button ("BuyGunCash", "OnBuybyCashWeapon");
+		stats.cashBuyButton = button ("BuyGunCash", null);
 		stats.buyCashLockpanel = Go ("CashBuyLock", panel);
 		stats.buyCashRank = Label (stats.buyCashLockpanel, "CashBuyRank");
-		stats.equipeButton = button ("EquipGun", "OnEquipe");
+		stats.equipeButton = button ("EquipGun", equip);
 		stats.alreaddyequipedButton = button ("GunEquipped", null);
-		stats.buyBullet = button ("BuyBullets", "BuyBullets");
+		stats.buyBullet = button ("BuyBullets", null);
 		stats.upGradeLevels = new GameObject[5];
 		for (int i = 0; i < stats.upGradeLevels.Length; i++)
 			stats.upGradeLevels[i] = Add<UISprite> ("Star" + (i + 1), panel).gameObject;
-
-		GameObject confirm = menu.SubMenusList[(int)MainMManager.SUB_SCREEN_NAMES.CONFIRM_BUY_WEAPON];
-		Button (confirm, "ConfirmBuyWeaponYes", shop, "ConfirmBuyOrUpGrade");
-		Button (confirm, "ConfirmBuyWeaponNo", shop, "cancelBuyOrUpGrade");
+		return stats;
 	}
 }

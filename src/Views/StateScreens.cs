@@ -55,44 +55,8 @@ public static partial class Views {
 		GameObject root = screen.gameObject;
 		screen.playerAwardsCont = Awards (root);
 		BackAndFreeGold (screen);
-		for (int id = 1; id <= guns.GetLength (0); id++) {
-			GunItemStats gun = SelfButton (root, "Weapon" + id, screen, "OnGunSelected").AddComponent<GunItemStats> ();
-			gun.gunId = id;
-			gun.gunNameLabel = Label (gun.gameObject, "Name");
-			gun.gunRankLabel = Label (gun.gameObject, "Rank");
-			gun.gunSprite = Add<UISprite> ("GunSprite", gun.gameObject);
-			gun.bgSprite = gun.GetComponent<UISprite> ();
-			gun.gunEquibedSprite = Add<UISprite> ("EquippedMark", gun.gameObject);
-			gun.gunOwenedSprite = Add<UISprite> ("OwnedMark", gun.gameObject);
-			gun.gunLockedPanel = Label (gun.gameObject, "Locked", "LOCKED").gameObject;
-			if (id == Constants.DIFAULT_GUN_ID) screen.playerItem = gun;
-		}
-		WeaponScreenStatsController stats = screen.weaponScreenStatsController = Add<WeaponScreenStatsController> ("Stats", root);
-		GameObject s = stats.gameObject;
-		stats.gunNameLabel = Label (s, "GunName");
-		stats.bulletsLabel = Label (s, "Bullets");
-		stats.aboutGun = Label (s, "About");
-		stats.AmmoPrice = Label (s, "AmmoPrice");
-		stats.upgradePrice = Label (s, "UpgradePrice");
-		stats.buyCashPrice = Label (s, "CashPrice");
-		stats.buyCashRank = Label (s, "CashRank");
-		stats.gunSprite = Add<UISprite> ("GunSprite", s);
-		stats.damageSprite = Add<UISprite> ("DamageBar", s);
-		stats.accuracySprite = Add<UISprite> ("AccuracyBar", s);
-		stats.fireRateSprite = Add<UISprite> ("FireRateBar", s);
-		stats.reloadSprite = Add<UISprite> ("ReloadBar", s);
-		stats.durabilitySprite = Add<UISlider> ("Durability", s);
-		stats.upgradeButton = Labelled (s, "Upgrade", screen, "OnUpgrade");
-		stats.freeUpgradeButton = Labelled (s, "FreeUpgrade", screen, "UpgradeFree");
-		stats.buyButton = Labelled (s, "Buy", screen, "OnBuyWeapon");
-		stats.cashBuyButton = Labelled (s, "CashBuy");
-		stats.buyCashLockpanel = Go ("CashBuyLock", s);
-		stats.equipeButton = Labelled (s, "Equip", screen, "OnEquip");
-		stats.alreaddyequipedButton = Labelled (s, "Equipped");
-		stats.buyBullet = Labelled (s, "BuyBullets");
-		stats.upGradeLevels = new GameObject[5];
-		for (int i = 0; i < 5; i++)
-			stats.upGradeLevels[i] = Add<UISprite> ("Star" + (i + 1), s).gameObject;
+		screen.weaponScreenStatsController = GunCardsAndStats (root, screen, "OnEquip");
+		screen.playerItem = root.transform.Find ("GunList/GunItem" + Constants.DIFAULT_GUN_ID).GetComponent<GunItemStats> ();
 		return root;
 	}
 
