@@ -55,4 +55,24 @@ public class StateScreenTests : GameTest
 		}
 		Assert.DoesNotContain(Host.Log, line => line.StartsWith("ERROR"));
 	}
+
+	[Fact]
+	public void BackClosesTheGunConfirmAndTheNextBuyOpensItAgain()
+	{
+		StartGame();
+		Record.setPlayerGold(2900);
+		Tap("LevelSelection");
+		Tap("Level1");
+		Tap("Weapons");
+		Tap("GunItem1");
+		for (int i = 0; i < 2; i++)
+		{
+			Tap("BuyGun");
+			Assert.NotNull(Host.Find("BuyGunConfirm(Clone)"));
+			Host.KeyDown(KeyCode.Escape);
+			Host.Run(0.1f);
+			Assert.Equal(State.WEAPONSCREEN, Current);
+			Assert.Null(Host.Find("BuyGunConfirm(Clone)"));
+		}
+	}
 }
