@@ -36,20 +36,20 @@ static class Program
 					GameObject button = Host.Find(arg);
 					if (button == null) { Console.WriteLine("no active object named " + arg); continue; }
 					UICamera.Click(button);
-					Host.Run(0.1f);
+					Host.Run(0.6f);
 					break;
 				case "key":
 					KeyCode key;
 					if (!Enum.TryParse(arg, true, out key)) { Console.WriteLine("unknown key " + arg); continue; }
 					Host.KeyDown(key);
-					Host.Run(0.1f);
+					Host.Run(0.6f);
 					break;
 				case "aim":
 					GameObject target = Host.Find(arg);
 					Camera camera = Camera.main;
 					if (target == null || camera == null) { Console.WriteLine(target == null ? "no active object named " + arg : "no camera to aim"); continue; }
 					camera.transform.LookAt(target.transform);
-					Host.Run(0.1f);
+					Host.Run(0.6f);
 					break;
 				default:
 					Console.WriteLine("commands: tap NAME, key escape, wait SECONDS, aim NAME, screen, quit");
