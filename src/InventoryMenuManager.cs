@@ -123,6 +123,24 @@ public class InventoryMenuManager : MonoBehaviour {
 		}
 	}
 	
+	/// <summary>
+	/// The BuyItemConfirm popup's yes: as BoostConfirm.ConfirmBoostBuy, for the item BuyItem stored;
+	/// it adds itemCount grenades or med-kits as InventoryManager.ConfirmItemBuy does.
+	/// </summary>
+	public void ConfirmItemBuy(){
+		PlayerItem item=SingeltonBase<PlayerDataController>.Instance.playerItem;
+		if(item){
+			SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND,SingeltonBase<GameManager>.Instance.GetPreviousGameState());
+			SingeltonBase<PlayerDataController>.Instance.playerData.setPlayerGold(-item.itemPrice);
+			if(item.isGernadeItem)
+				SingeltonBase<PlayerDataController>.Instance.playerData.setPlayerGernades(item.itemCount);
+			else
+				SingeltonBase<PlayerDataController>.Instance.playerData.setPlayerMedKits(item.itemCount);
+			SingeltonBase<MenuManager>.Instance.RefreshPlayerData(GameManager.GameState.INVENTORYSCREEN);
+			SingeltonBase<PlayerDataController>.Instance.Save();
+		}
+	}
+	
 	public void onClickRecommendedGunBtn(){
 
 		PlayerGunSerialized playerGun=SingeltonBase<PlayerDataController>.Instance.playerData.GunsList[MissionManager.mission[UserPrefs.currentMissionNo-1].recommendedItems[0]-1];

@@ -39,6 +39,23 @@ public class StateScreenTests : GameTest
 	}
 
 	[Fact]
+	public void AGrenadePackBoughtOnTheInventoryCostsItsPriceAndRaisesTheSavedCount()
+	{
+		StartGame();
+		Record.setPlayerGold(1900);
+		Tap("LevelSelection");
+		Tap("Level1");
+		Tap("Grenades3");
+		Assert.Equal(State.BUYITEM, Current);
+		Tap("BuyItemConfirmYes");
+		Assert.Equal(State.INVENTORYSCREEN, Current);
+		Assert.Null(Host.Find("BuyItemConfirm(Clone)"));
+		Restart();
+		Assert.Equal(2000 - 1500, Record.getPlayerGold());
+		Assert.Equal(2 + 3, Record.getPlayerGernades());
+	}
+
+	[Fact]
 	public void BackClosesTheOutOfCashPopupOverTheScreenThatOpenedIt()
 	{
 		StartGame();

@@ -70,6 +70,7 @@ public class StoreTests : GameTest
 		Assert.True(Shown("DailyBonus"));
 		Assert.False(Shown("WelcomeBack"));
 		Tap("DailyBonusAccept");
+		Assert.False(Shown("DailyBonus"));
 		Restart();
 		Assert.False(Shown("DailyBonus"));
 

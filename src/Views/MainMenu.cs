@@ -85,7 +85,7 @@ public static partial class Views {
 		Close (menu, Popups.NO_VIDEO_REWARD, "HideNoVideoRewardMenu");
 		GameObject daily = menu.SubMenusList[(int)Popups.DAILY_BONUS];
 		DailyBonusMenuManager bonus = daily.AddComponent<DailyBonusMenuManager> ();
-		Button (daily, "DailyBonusAccept", bonus, "Accept");
+		Button (daily, "DailyBonusAccept", bonus, "Accept").GetComponent<UIButton> ().onClick.Add (new EventDelegate (menu, "hideSubmenu", daily));
 		Button (daily, "DailyBonusClose", bonus, "OnclickCross");
 		GameObject rankUp = menu.SubMenusList[(int)Popups.RANK_UP];
 		RankUpMenuManager rankUpMenu = rankUp.AddComponent<RankUpMenuManager> ();

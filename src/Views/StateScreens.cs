@@ -77,6 +77,7 @@ public static partial class Views {
 
 	static Object BuyItemConfirm () {
 		GameObject popup = StatePopup ("BuyItemConfirm");
+		Button (popup, "BuyItemConfirmYes", Object.FindObjectOfType<InventoryMenuManager> (), "ConfirmItemBuy");
 		Leave (popup, "BuyItemConfirmNo");
 		return popup;
 	}
