@@ -50,14 +50,14 @@ public class Blink : MonoBehaviour
 
 	/// <summary>
 	/// displayArrow and hideArrow start each other every 0.5 s; clearing shouldDisplay ends the
-	/// chain after the toggle already waiting.
+	/// chain at the toggle already waiting, which then leaves the arrow hidden.
 	/// </summary>
 	IEnumerator displayArrow()
 	{
         yield return new WaitForSeconds(0.5f);
-		GetComponent<Renderer>().enabled = true;
 		if(shouldDisplay)
 		{
+			GetComponent<Renderer>().enabled = true;
 			StartCoroutine(hideArrow());
 		}
 	}

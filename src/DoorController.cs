@@ -67,12 +67,20 @@ public class DoorController : MonoBehaviour {
 
 	public void closeDoor()
 	{
-		// Closing uses the same DOOR_OPEN sound as opening.
+		// Closing uses the same DOOR_OPEN sound as opening. Both leaves swing back to z 0 and
+		// their colliders close the doorway again.
 		SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.DOOR_OPEN);
-		iTween.RotateTo(door,iTween.Hash("z",rotateTo,"time",1,"ignoretimescale",true));
+		iTween.RotateTo(door,iTween.Hash("z",0,"time",1,"ignoretimescale",true));
 		if(door2)
 		{
-			iTween.RotateTo(door2,iTween.Hash("z",rotateTo,"time",1,"ignoretimescale",true));
+			iTween.RotateTo(door2,iTween.Hash("z",0,"time",1,"ignoretimescale",true));
+		}
+		foreach(GameObject leaf in new GameObject[]{door,door2})
+		{
+			if(leaf && leaf.GetComponent<MeshCollider>())
+				leaf.GetComponent<MeshCollider>().enabled=true;
+			if(leaf && leaf.GetComponent<BoxCollider>())
+				leaf.GetComponent<BoxCollider>().enabled=true;
 		}
 	}
 

@@ -328,13 +328,11 @@ public class EnemyController : HitController {
 		initialize ();
 		transform.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezeAll;
 		if (venomParticle) {
-			VenomY = venomParticle.transform.localRotation.y;
+			VenomY = venomParticle.transform.localEulerAngles.y;
 		}
 		if (controllers.Length != 0) {
-			// Range(int,int) excludes its upper bound, and Length - 1 is passed as that bound. So
-			// with more than one controller the last one is never chosen, and with exactly one the
-			// range is (0,0), which returns 0.
-			int pos = (int)Mathf.Floor (UnityEngine.Random.Range (0, controllers.Length - 1));
+			// Range(int,int) excludes its upper bound, so any of the controllers can be chosen.
+			int pos = (int)Mathf.Floor (UnityEngine.Random.Range (0, controllers.Length));
 			dinoAnimator.runtimeAnimatorController = controllers [pos];
 		}
 		setBehaviorVariables ();
@@ -478,7 +476,7 @@ public class EnemyController : HitController {
 	public void showVenomParticleEffect () {
 		if (venomParticle) {
 			iTween.LookTo (venomParticle, iTween.Hash ("looktarget", modeController.getActivePlayer ().transform.position, "time", 0.01, "ignoretimescale", true));
-			venomParticle.transform.localRotation = Quaternion.Euler (new Vector3 (venomParticle.transform.localRotation.x, VenomY, venomParticle.transform.localRotation.z));
+			venomParticle.transform.localRotation = Quaternion.Euler (new Vector3 (venomParticle.transform.localEulerAngles.x, VenomY, venomParticle.transform.localEulerAngles.z));
 			venomParticle.SetActive (true);
 		}
 	}
@@ -516,8 +514,7 @@ public class EnemyController : HitController {
 
 	/// <summary>
 	/// Base damage is 4, scaled by mission number. Missions up to 5 give 6, missions 6 to 9 give 8,
-	/// missions 11 to 19 give 10, and mission 10 and missions from 20 on fall to the else branch
-	/// and give 8.
+	/// missions 10 to 19 give 10, and missions from 20 on fall to the else branch and give 8.
 	/// </summary>
 	public void setDamage () {
 		float levelfactorforEnemy=1f;
@@ -525,7 +522,7 @@ public class EnemyController : HitController {
 			levelfactorforEnemy = 1.5f;
 		} else if (UserPrefs.currentMissionNo > 5 && UserPrefs.currentMissionNo < 10) {
 			levelfactorforEnemy = 2f;
-		} else if (UserPrefs.currentMissionNo > 10 && UserPrefs.currentMissionNo < 20) {
+		} else if (UserPrefs.currentMissionNo >= 10 && UserPrefs.currentMissionNo < 20) {
 			levelfactorforEnemy = 2.5f;
 		}
 		else {
@@ -726,9 +723,7 @@ public class EnemyController : HitController {
 
 			GameObject finalBlood = modeController.getBloodEffect (hit_.distance, hit_.point, true);
 			if (finalBlood) {
-				// Only the x, y and z fields of the quaternion are passed to Euler, as if they
-				// were angles.
-				finalBlood.transform.rotation = Quaternion.Euler (originalRotation.x, -originalRotation.y, originalRotation.z);
+				finalBlood.transform.rotation = Quaternion.Euler (originalRotation.eulerAngles.x, -originalRotation.eulerAngles.y, originalRotation.eulerAngles.z);
 				finalBlood.transform.position = hit_.point;
 			}
 		}
@@ -838,9 +833,8 @@ public class EnemyController : HitController {
 			} else {
 				damageTarget.Damage (new vp_DamageInfo ((damage), transform, vp_DamageInfo.DamageType.Bullet));
 			}
-		} else {
-			// Uses the collider from the last bullet hit. If no bullet has struck yet, that
-			// collider is null.
+		} else if (hit.collider) {
+			// Uses the collider from the last bullet hit, once a bullet has struck.
 			hit.collider.SendMessage ("Damage", (damage), SendMessageOptions.DontRequireReceiver);
 		}
 

@@ -39,10 +39,8 @@ public class LastBulletAnimation : MonoBehaviour
 
     void OnEnable()
     {
-        // journeyLength is static, so only the first bullet enabled while it is zero measures it;
-        // later bullets reuse that distance.
-        if (journeyLength == 0)
-            journeyLength = Vector3.Distance(transform.position, UserPrefs.hitRaycastPoint);
+        // Each bullet measures its own distance to the hit point.
+        journeyLength = Vector3.Distance(transform.position, UserPrefs.hitRaycastPoint);
 
     }
 

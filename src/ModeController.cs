@@ -161,7 +161,7 @@ public class ModeController : MonoBehaviour {
 			if(isHeadShot)
 				return ObjectPoolNew.instance.GetObjectForType (bloodEffectHeadShot.name,false,position);
 			else{
-				return ObjectPoolNew.instance.GetObjectForType (bloodEffectHeadShot.name,false,position);
+				return ObjectPoolNew.instance.GetObjectForType (bloodEffect.name,false,position);
 			}
 			
 		} else {
@@ -172,11 +172,11 @@ public class ModeController : MonoBehaviour {
 	public void LastAnimationHit()
 	{
 		isLastBulletInProcess = false;
-		if ((UserPrefs.hitRaycastRefrence.transform.root.GetComponent<EnemyController>()).gameObject.GetComponent<BulletHit> () != null) {
+		if (UserPrefs.hitRaycastRefrence.transform.root.GetComponent<EnemyController>() && (UserPrefs.hitRaycastRefrence.transform.root.GetComponent<EnemyController>()).gameObject.GetComponent<BulletHit> () != null) {
 			(UserPrefs.hitRaycastRefrence.transform.root.GetComponent<EnemyController> ()).gameObject.GetComponent<BulletHit> ().LastDeath(UserPrefs.hitRaycastRefrence.transform.root.GetComponent<EnemyController>());
 			
 			
-		} else if ((UserPrefs.hitRaycastRefrence.transform.GetComponent<EnemyController>()).gameObject.GetComponent<BulletHit>()!=null)
+		} else if (UserPrefs.hitRaycastRefrence.transform.GetComponent<EnemyController>() && (UserPrefs.hitRaycastRefrence.transform.GetComponent<EnemyController>()).gameObject.GetComponent<BulletHit>()!=null)
 		{
 			(UserPrefs.hitRaycastRefrence.transform.GetComponent<EnemyController> ()).gameObject.GetComponent<BulletHit> ().LastDeath(UserPrefs.hitRaycastRefrence.transform.GetComponent<EnemyController>());
 		}
@@ -186,7 +186,7 @@ public class ModeController : MonoBehaviour {
 		if(BloodEffect)
 		{
 			Quaternion rotation  = UserPrefs.hitRaycastRefrence.transform.rotation;
-			BloodEffect.transform.rotation= Quaternion.Euler(rotation.x,-rotation.y,rotation.z);
+			BloodEffect.transform.rotation= Quaternion.Euler(rotation.eulerAngles.x,-rotation.eulerAngles.y,rotation.eulerAngles.z);
 			BloodEffect.transform.position = UserPrefs.hitRaycastPoint;
 		}
 		SingeltonBase<MenuManager>.Instance.DisablePlayerControls(false);

@@ -42,6 +42,8 @@ public class RagdollDisappearnce : MonoBehaviour {
 			alpha -=  speed * Time.deltaTime;
 			for (int j =0;j<meshRenderes.Length;j++)
 			{
+			// Each renderer fades its own materials.
+			MeshMaterialsList = meshRenderes[j].materials;
 			for (int i =0;i<MeshMaterialsList.Length;i++)
 			{
 				MeshMaterialsList[i].color = new Color(MeshMaterialsList[i].color.r,MeshMaterialsList[i].color.g,

@@ -9,14 +9,14 @@ public class Walk : EnemyState {
 	private GameObject enemy;
 	private EnemyController enemyController;
 	void Start () {
-		this.enemy = enemy.gameObject;
+		this.enemy = gameObject;
 		enemyController = enemy.GetComponent<EnemyController>();
 	}
 	void Update () {
 	}	
 	
 	public override void execute (GameObject enemy) {
-		EnemyController enemyController = enemy.GetComponent<EnemyController>();
+		enemyController = enemy.GetComponent<EnemyController>();
 		enemyController.Agent.enabled = true;
 		// Clears any old path before the new destination is set.
 		enemyController.Agent.ResetPath();

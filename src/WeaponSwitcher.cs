@@ -80,6 +80,11 @@ public class WeaponSwitcher : MonoBehaviour
 
 
 					}
+					else
+					{
+						sniperRifle = guns[i];
+						sniperRifleFlair = gunFlairs[i];
+					}
 
 					flag = true;
 					break;
@@ -142,6 +147,18 @@ public class WeaponSwitcher : MonoBehaviour
 				sniperRifle.SetActive(false);
 				currentRifleFlair = assultRifleFlair;
 
+			}
+			else
+			{
+				isSniperOrAssult = true;
+				sniperRifle.SetActive(true);
+				assultRifle.GetComponent<Animator>().SetInteger("WeaponSelect", -1);
+				assultRifle.GetComponent<Animator>().SetBool("WeaponSwitch", true);
+				sniperRifle.GetComponent<Animator>().SetBool("WeaponSwitch", false);
+				sniperRifle.GetComponent<Animator>().SetInteger("WeaponSelect", WeaponController.currentWeapon.AnimValue);
+				currentRifle = sniperRifle;
+				assultRifle.SetActive(false);
+				currentRifleFlair = sniperRifleFlair;
 			}
 			// Resets the rotation timers so the next raise starts from zero.
 			timeFactorForDown = 0.0f;

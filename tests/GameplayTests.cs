@@ -36,6 +36,8 @@ public class GameplayTests : GameTest
 		Host.Run(1f);
 		Assert.NotEqual(start, Host.Find(Boss).transform.position);
 		EnemyController shark = Enemy(Shark);
+		RagdollDisappearnce ragdoll = shark.GetComponent<RagdollDisappearnce>();
+		ragdoll.meshRenderes = new[] { ragdoll.meshRenderes[0], Host.Find(Shark + "/Head").AddComponent<SkinnedMeshRenderer>() };
 		float health = 180 + 40 * (mission - 1);
 		Assert.Equal(health, shark.health.health);
 
@@ -51,6 +53,9 @@ public class GameplayTests : GameTest
 		Assert.Equal("1/2", Host.Find("HUD/HudPanel/EnemyCount").GetComponent<UILabel>().text);
 		Assert.True(Host.Find("Level" + mission + "/Area2").GetComponent<BoxCollider>().enabled);
 		Assert.Equal("Area 1 clear", Host.Find("HUD/HudPanel/Instruction").GetComponent<UILabel>().text);
+		Host.Run(3f);
+		foreach (SkinnedMeshRenderer body in ragdoll.meshRenderes)
+			Assert.True(body.materials[0].color.a < 1f);
 	}
 
 	[Theory]
@@ -85,6 +90,7 @@ public class GameplayTests : GameTest
 	[Theory]
 	[InlineData(1, 3f)]
 	[InlineData(2, 6f)]
+	[InlineData(10, 10f)]
 	public void AnAttackingEnemyLowersThePlayersHealthUntilTheReviveScreen(int mission, float damage)
 	{
 		Play(mission);
