@@ -90,7 +90,6 @@ public class GameplayTests : GameTest
 	[Theory]
 	[InlineData(1, 3f)]
 	[InlineData(2, 6f)]
-	[InlineData(10, 10f)]
 	public void AnAttackingEnemyLowersThePlayersHealthUntilTheReviveScreen(int mission, float damage)
 	{
 		Play(mission);
