@@ -171,19 +171,16 @@ public class MainMManager : IMenuManager
         {
             if (MissionManager.mission != null && MissionManager.mission.Length > 0)
             {
-                // Levels 1 to 16 count as in progress; any other value, including 0, shows the
-                // game-complete popup.
-                if (SingeltonBase<PlayerDataController>.Instance.playerData.lastCompletedLevel > 0 && SingeltonBase<PlayerDataController>.Instance.playerData.lastCompletedLevel < 17)
+                // Levels 1 to the number of missions count as in progress; a higher value, once
+                // the last mission is won, shows the game-complete popup.
+                if (SingeltonBase<PlayerDataController>.Instance.playerData.lastCompletedLevel > 0 && SingeltonBase<PlayerDataController>.Instance.playerData.lastCompletedLevel <= MissionManager.mission.Length)
                 {
                     MissionControler.MISSION_DIFFICULTY diff = MissionManager.mission[SingeltonBase<PlayerDataController>.Instance.playerData.lastCompletedLevel - 1].mission_difficulty;
                 }
-                else
+                else if (SingeltonBase<PlayerDataController>.Instance.playerData.lastCompletedLevel > MissionManager.mission.Length)
                 {
                     ShowSubScreen(SUB_SCREEN_NAMES.GAME_COMEPLETE.GetHashCode());
-                    // With lastCompletedLevel at 0 this indexes -1 and throws
-                    // IndexOutOfRangeException, which the UnityException catch below does not
-                    // handle.
-                    MissionControler.MISSION_DIFFICULTY diff = MissionManager.mission[SingeltonBase<PlayerDataController>.Instance.playerData.lastCompletedLevel - 1].mission_difficulty;
+                    MissionControler.MISSION_DIFFICULTY diff = MissionManager.mission[MissionManager.mission.Length - 1].mission_difficulty;
                
                 }
             }
@@ -398,8 +395,8 @@ public class MainMManager : IMenuManager
         else
         {
             plusGold.GetComponent<UISprite>().alpha = 1.0f;
-            // Leaving the boost screen restores the button at once; if this happens within 0.5 s,
-            // the pending Invoke still disables it afterwards.
+            // Leaving the boost screen restores the button at once and drops a pending disable.
+            CancelInvoke("disablegoldButton");
             plusGold.GetComponent<BoxCollider>().enabled = true;
         }
         mainScreensBackStack.Add(currentMainScreenId);
@@ -444,6 +441,7 @@ public class MainMManager : IMenuManager
         else
         {
             plusGold.GetComponent<UISprite>().alpha = 1.0f;
+            CancelInvoke("disablegoldButton");
             plusGold.GetComponent<BoxCollider>().enabled = true;
         }
         logGAEvent(id);

@@ -54,8 +54,8 @@ public class MissionEndMenuManager : IMenuManager {
 			doubleCash = 2;
 		}
 		// Computed on every enable, including the revive case, although only the completion branch
-		// passes it on to the rank controller.
-		accuracy =  (int)(MissionManager.totalHits/MissionManager.totalShots);
+		// passes it on to the rank controller. A percentage of shots that hit; 0 with no shots.
+		accuracy =  MissionManager.totalShots > 0 ? (int)(MissionManager.totalHits*100/MissionManager.totalShots) : 0;
 		isGameCompleted = false;
 
 		if(SingeltonBase<GameManager>.Instance.GetCurrentGameState() == GameManager.GameState.LEVELFAIL)

@@ -86,11 +86,14 @@ public class MissionsMenuManager : IMenuManager {
 					WeaponController.weaponsList[i].Active = false;
 				}
 				
-				// Only a locked mission changes state here; an unlocked one does nothing more in
-				// this case.
+				// A locked mission asks to be unlocked; an unlocked one starts loading.
 				if(!MainScreenStatus.LevelIsUnlocked(UserPrefs.currentMissionNo,UserPrefs.currentEnvironmentNo))
 				{
 					SingeltonBase<GameManager>.Instance.ChangeState (GameManager.SoundState.BUTTONCLICKSOUND,GameManager.GameState.UNLOCKMISSION);
+				}
+				else
+				{
+					SingeltonBase<GameManager>.Instance.ChangeState (GameManager.SoundState.BUTTONCLICKSOUND,GameManager.GameState.LOADING);
 				}
 
 

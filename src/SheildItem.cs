@@ -31,10 +31,9 @@ public class SheildItem : MonoBehaviour {
 		if (isUpgarde == false) {
 			if (playerData.PlayerSheildValue < (playerData.PlayerSheildLevel) * 20) {
 				bgSprite.alpha = 1.0f;
+				bgCollider.enabled = true;
 			} else {
 				bgSprite.alpha = 0.5f;
-				// The collider is only ever disabled here, so a greyed tile stays unclickable
-				// while this object lives.
 				bgCollider.enabled = false;
 			}
 		} else {

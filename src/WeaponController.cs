@@ -536,7 +536,7 @@ public class WeaponController : SingeltonBase<WeaponController>
 		UserPrefs.totalPriceOfAllWeapons = 0;
 		for (int j = 0; j < weaponsList.Length; j++)
 		{
-			if (!WeaponController.IsWeaponUnlocked(j))
+			if (!WeaponController.IsWeaponUnlocked(j + 1))
 			{
 				UserPrefs.totalPriceOfAllWeapons += weaponsList[j].Price;
 			}

@@ -52,6 +52,8 @@ public class WeaponScreenStatsController : MonoBehaviour
 
     public void refreshContent(PlayerGunSerialized playerGun)
     {
+        // The bars and stars of the gun shown before stop filling.
+        StopAllCoroutines();
         upgradePrice.enabled = true;
         gunNameLabel.text = "[b]" + playerGun.name + "[/b]";
         bulletsLabel.text = playerGun.capicty + "/" + playerGun.totalBullets;

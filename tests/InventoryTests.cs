@@ -68,6 +68,22 @@ public class InventoryTests : GameTest
 		Assert.Equal(100, Record.getPlayerGold());
 	}
 
+	[Fact]
+	public void AShieldThatWasFullCanBeRepairedOnceItDrops()
+	{
+		StartGame();
+		Record.PlayerSheildLevel = 1;
+		Record.PlayerSheildValue = 20;
+		OpenStore(100);
+		Assert.False(UICamera.Click(Host.Find("ShieldRepair")));
+		Record.PlayerSheildValue = 5;
+		Host.KeyDown(KeyCode.Escape);
+		Host.Run(0.6f);
+		Tap("Items");
+		Tap("ShieldRepair");
+		Assert.True(Shown("ConfirmBuyShield"));
+	}
+
 	[Theory]
 	[InlineData("Grenades3", true)]
 	[InlineData("MedKits1", true)]

@@ -20,6 +20,20 @@ public class MainMenuTests : GameTest
 		Assert.Equal("Mission 1", Text("MissionLabel"));
 	}
 
+	[Theory]
+	[InlineData(17, false)]
+	[InlineData(25, true)]
+	public void TheGameCompletePopupShowsOnlyPastTheLastMissionAndTheMenuStillFillsIn(int level, bool complete)
+	{
+		StartGame();
+		Record.lastCompletedLevel = level;
+		SingeltonBase<PlayerDataController>.Instance.Save();
+		Restart();
+		Assert.Equal(complete, Shown("GameComplete"));
+		Assert.True(Shown("DailyBonus"));
+		Assert.Equal("Mission " + level, Text("MissionLabel"));
+	}
+
 	[Fact]
 	public void BackClosesThePopupWalksBackAndTwoPressesOnTheMainMenuQuitUnlessAScreenSwitchComesBetween()
 	{

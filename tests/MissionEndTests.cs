@@ -59,8 +59,8 @@ public class MissionEndTests : GameTest
 		Assert.Equal("MISSION COMPLETE", Text("MissionEnd/MissionComplete"));
 		Assert.Equal(("2", "50", "52", "3000"), (Text("Kills"), Text("Bonus"), Text("TotalGold"), Text("TotalCash")));
 		Assert.Equal((152L, 3100L, 2), (Record.getPlayerGold(), Record.getPlayerCash(), Record.lastCompletedLevel));
-		// XP: accuracy 1 (every shot hit) + 75 + 3 per kill.
-		Assert.Equal(82L, Record.getPlayerExperiencePoints());
+		// XP: accuracy 100 (every shot hit) + 75 + 3 per kill.
+		Assert.Equal(181L, Record.getPlayerExperiencePoints());
 
 		Tap("Retry");
 		RunUntil(State.GAMEPLAY);
@@ -74,11 +74,24 @@ public class MissionEndTests : GameTest
 		Tap("NotEnjoying");
 		RunUntil(State.MAINMENU);
 		Assert.Equal(("204", "6100", "Mission 2"), (Text("TopBar/PlayerGold"), Text("TopBar/PlayerCash"), Text("MissionLabel")));
-		Assert.Null(Host.Find("RankUp"));
+		// Two wins of 181 XP reach rank 2 (300).
+		Assert.NotNull(Host.Find("RankUp"));
 		NoErrors();
 		Restart();
-		Assert.Equal((204L, 6100L, 2, 164L), (Record.getPlayerGold(), Record.getPlayerCash(), Record.lastCompletedLevel, Record.getPlayerExperiencePoints()));
+		Assert.Equal((204L, 6100L, 2, 362L), (Record.getPlayerGold(), Record.getPlayerCash(), Record.lastCompletedLevel, Record.getPlayerExperiencePoints()));
 		Assert.True(UserPrefs.isRatesUS);
+	}
+
+	[Fact]
+	public void XpCountsTheShareOfShotsThatHit()
+	{
+		Play();
+		Camera.main.transform.LookAt(Camera.main.transform.position + Vector3.up);
+		Tap("Fire");
+		Win();
+		RunUntil(State.LEVELCOMPLETE);
+		// 6 hits of 7 shots: accuracy 85 + 75 + 3 per kill.
+		Assert.Equal(166L, Record.getPlayerExperiencePoints());
 	}
 
 	[Fact]
@@ -136,8 +149,8 @@ public class MissionEndTests : GameTest
 	}
 
 	[Theory]
-	[InlineData(218, 2)]
-	[InlineData(217, 1)]
+	[InlineData(119, 2)]
+	[InlineData(118, 1)]
 	public void ARankComesAtItsXpAndItsPopupsRewardsAreAddedAndSaved(long xp, int rank)
 	{
 		Play(100, xp);

@@ -25,6 +25,13 @@ public class MissionTests : GameTest
 	}
 
 	[Fact]
+	public void MissionsKeepTheirNavigationSetting()
+	{
+		StartGame();
+		Assert.True(MissionManager.mission[0].isNavigationActive);
+	}
+
+	[Fact]
 	public void OnlyMissionsUpToTheLastCompletedOneAreOpen()
 	{
 		StartGame();

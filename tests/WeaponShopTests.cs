@@ -90,6 +90,16 @@ public class WeaponShopTests : GameTest
 	}
 
 	[Fact]
+	public void SwitchingGunsQuicklyLeavesTheBarsOfTheLastOne()
+	{
+		StartGame();
+		OpenShop(4, 100, 100, State.LOCKED);
+		Tap("GunItem1");
+		Host.Run(4f);
+		Assert.Equal(14, Host.Find("DamageBar").GetComponent<UISprite>().width);
+	}
+
+	[Fact]
 	public void AfterAFailedVideoTheNextUpgradeIsCharged()
 	{
 		StartGame();

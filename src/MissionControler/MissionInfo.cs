@@ -52,6 +52,7 @@ namespace MissionControler {
 			this.totalTime=totalTime;
 			this.missionType=type;
 			this.time=time;
+			this.isNavigationActive=isNavigationActive;
 			// position is not a constructor parameter, so this assigns the field to itself and it
 			// keeps its default.
 			this.position=position;
