@@ -11,6 +11,9 @@ public class BlinkSprite : MonoBehaviour {
 		// Toggles sprite visibility every half second, starting half a second after being enabled.
 		InvokeRepeating ("blink", speed, speed);
 	}
+	void OnDisable(){
+		CancelInvoke ("blink");
+	}
 	void blink(){
 		
 		sprite.enabled = !sprite.enabled;

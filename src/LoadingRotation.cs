@@ -22,7 +22,7 @@ public class LoadingRotation : MonoBehaviour {
             // rotationFactor grows every physics step, so the "select" sprite spins faster over
             // time.
             rotationFactor++;
-            gameObject.transform.localRotation = Quaternion.Euler(0, 0, gameObject.transform.localRotation.z - rotationFactor);
+            gameObject.transform.localRotation = Quaternion.Euler(0, 0, gameObject.transform.localEulerAngles.z - rotationFactor);
         }
 	}
 }

@@ -77,8 +77,14 @@ public class PlayerDataController : SingeltonBase<PlayerDataController> {
 		{
 			BinaryFormatter binaryFormatter = new BinaryFormatter();
 			FileStream fileStream = File.Open(Application.persistentDataPath + DataFileName, FileMode.Open); 
-			playerData = (PlayerData)binaryFormatter.Deserialize(fileStream);
-			fileStream.Close();
+			try
+			{
+				playerData = (PlayerData)binaryFormatter.Deserialize(fileStream);
+			}
+			finally
+			{
+				fileStream.Close();
+			}
 			RestoreData ();
 		}
 		else

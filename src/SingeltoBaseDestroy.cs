@@ -20,9 +20,8 @@ public class SingeltoBaseDestroy <T> : MonoBehaviour
 				if(_instance == null)
 				{
 					GameObject obj= new GameObject();
-					// The fallback object is hidden and not saved, so it never appears in the
-					// hierarchy.
-					obj.hideFlags = HideFlags.HideAndDontSave;
+					// The fallback object is hidden from the hierarchy and goes with its scene.
+					obj.hideFlags = HideFlags.HideInHierarchy;
 					_instance = obj.AddComponent(typeof(T)) as T;					
 				}
 			}

@@ -127,7 +127,7 @@ public class WeaponController : SingeltonBase<WeaponController>
 		itemsList[3] = new Weapon("Gun_UMP", 60f, 0.2f, 1.3f, 16, -1, 16, 3250, 1, MissionControler.GunType.ASSUALT, "UMP", false, 25f, "aim", "gun2", 50f, "01", 3);
 		itemsList[4] = new Weapon("Gun_Ak47", 75f, 0.25f, 1.4f, 20, -1, 30, 5450, 1, MissionControler.GunType.ASSUALT, "AK-74", true, 25f, "aim", "gun8", 70f, "03", 4);
 		itemsList[5] = new Weapon("Gun_ACWR", 120f, 0.15f, 1.3f, 24, -1, 20, 6550, 1, MissionControler.GunType.ASSUALT, "Bushmaster ACWR", true, 25f, "aim", "gun1", 80f, "02", 5);
-		itemsList[6] = new Weapon("Gun_ACWR", 120f, 0.15f, 1.3f, 24, -1, 20, 6550, 1, MissionControler.GunType.ASSUALT, "Bushmaster ACWR", true, 25f, "aim", "gun1", 80f, "02", 5);
+		itemsList[6] = new Weapon("ShotGun", 200f, 1.45f, 2f, 6, -1, 6, 6550, 4, MissionControler.GunType.ASSUALT, "ShotGun", true, 25f, "aim", "gun1", 80f, "02", 6);
 		itemsList[7] = new HealthKit(1, 1250, "MED-KIT", 1, "medical-kit-pack3");
 		itemsList[8] = new HealthKit(3, 3500, "MED-KIT", 3, "medical-kit-pack5");
 		itemsList[9] = new HealthKit(10, 6050, "MED-KIT", 5, "medical-kit-pack10");
@@ -150,7 +150,7 @@ public class WeaponController : SingeltonBase<WeaponController>
 		currentWeaponId = UserPrefs.selectedWeapons[0] - 1;
 
 		// The gameplay list is separate from itemsList. Index 2 reloads in 1.3 s here instead of
-		// 0.65, and index 6 is the shotgun.
+		// 0.65.
 		weaponsList = new Weapon[7];
 		weaponsList[0] = new Weapon("Gun_PISTOL", 40f, 0.3f, 1.75f, 8, -1, 42, 0, 3, MissionControler.GunType.ASSUALT, "Pistol", false, 25f, "aim", "gun3", 35f, "05", 1);
 		weaponsList[1] = new Weapon("Defender", 45f, 0.25f, 1.75f, 14, -1, 42, 650, 3, MissionControler.GunType.ASSUALT, "Defender", false, 25f, "aim", "gun3", 45f, "05", 1);
