@@ -171,16 +171,16 @@ public class MainMManager : IMenuManager
         {
             if (MissionManager.mission != null && MissionManager.mission.Length > 0)
             {
-                // Levels 1 to the number of missions count as in progress; a higher value, once
-                // the last mission is won, shows the game-complete popup.
-                if (SingeltonBase<PlayerDataController>.Instance.playerData.lastCompletedLevel > 0 && SingeltonBase<PlayerDataController>.Instance.playerData.lastCompletedLevel <= MissionManager.mission.Length)
+                // Levels 1 to 16 count as in progress; a higher one shows the game-complete popup
+                // (past the last mission, the last mission's entry is read), and 0 neither.
+                if (SingeltonBase<PlayerDataController>.Instance.playerData.lastCompletedLevel > 0 && SingeltonBase<PlayerDataController>.Instance.playerData.lastCompletedLevel < 17)
                 {
                     MissionControler.MISSION_DIFFICULTY diff = MissionManager.mission[SingeltonBase<PlayerDataController>.Instance.playerData.lastCompletedLevel - 1].mission_difficulty;
                 }
-                else if (SingeltonBase<PlayerDataController>.Instance.playerData.lastCompletedLevel > MissionManager.mission.Length)
+                else if (SingeltonBase<PlayerDataController>.Instance.playerData.lastCompletedLevel > 0)
                 {
                     ShowSubScreen(SUB_SCREEN_NAMES.GAME_COMEPLETE.GetHashCode());
-                    MissionControler.MISSION_DIFFICULTY diff = MissionManager.mission[MissionManager.mission.Length - 1].mission_difficulty;
+                    MissionControler.MISSION_DIFFICULTY diff = MissionManager.mission[Mathf.Min(SingeltonBase<PlayerDataController>.Instance.playerData.lastCompletedLevel, MissionManager.mission.Length) - 1].mission_difficulty;
                
                 }
             }

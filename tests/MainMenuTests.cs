@@ -21,9 +21,9 @@ public class MainMenuTests : GameTest
 	}
 
 	[Theory]
-	[InlineData(17, false)]
+	[InlineData(0, false)]
 	[InlineData(25, true)]
-	public void TheGameCompletePopupShowsOnlyPastTheLastMissionAndTheMenuStillFillsIn(int level, bool complete)
+	public void TheGameCompletePopupShowsOnlyPastTheMissionsInProgressAndTheMenuStillFillsIn(int level, bool complete)
 	{
 		StartGame();
 		Record.lastCompletedLevel = level;

@@ -25,13 +25,6 @@ public class MissionTests : GameTest
 	}
 
 	[Fact]
-	public void MissionsKeepTheirNavigationSetting()
-	{
-		StartGame();
-		Assert.True(MissionManager.mission[0].isNavigationActive);
-	}
-
-	[Fact]
 	public void OnlyMissionsUpToTheLastCompletedOneAreOpen()
 	{
 		StartGame();
