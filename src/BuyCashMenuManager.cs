@@ -28,7 +28,7 @@ public class BuyCashMenuManager : IMenuManager
         {
             case ButtonNames.ButtonName.CANCEL:
                 {
-                    Application.LoadLevelAsync("MenusScene");
+                    Application.LoadLevelAsync(Constants.SCENE_MENU);
                     Time.timeScale = 1f;//as if menu comes up then system pause the game again change to normal
 
                 }

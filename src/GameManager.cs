@@ -366,27 +366,27 @@ public class GameManager : SingeltonBase<GameManager>
         if (packageNo == 1)
         {
 
-            Amount = 100;
+            Amount = Constants.PACKAGE_1_AMOUNT;
 
         }
         else if (packageNo == 2)
         {
 
 
-            Amount = 250;
+            Amount = Constants.PACKAGE_2_AMOUNT;
 
         }
         else if (packageNo == 3)
         {
 
 
-            Amount = 650;
+            Amount = Constants.PACKAGE_3_AMOUNT;
         }
         else if (packageNo == 4)
         {
 
 
-            Amount = 3000;
+            Amount = Constants.PACKAGE_4_AMOUNT;
 
 
         }
@@ -394,50 +394,50 @@ public class GameManager : SingeltonBase<GameManager>
         {
 
 
-            Amount = 9000;
+            Amount = Constants.PACKAGE_5_AMOUNT;
 
         }
         else if (packageNo == 6)
         {
 
-            Amount = 20000;
+            Amount = Constants.PACKAGE_6_AMOUNT;
 
         }
         else if (packageNo == 7)
         {
 
-            Amount = 100000;
+            Amount = Constants.PACKAGE_7_AMOUNT;
 
         }
         else if (packageNo == 8)
         {
 
-            Amount = 250000;
+            Amount = Constants.PACKAGE_8_AMOUNT;
 
         }
         else if (packageNo == 9)
         {
 
-            Amount = 650000;
+            Amount = Constants.PACKAGE_9_AMOUNT;
 
         }
         else if (packageNo == 10)
         {
 
-            Amount = 2700000;
+            Amount = Constants.PACKAGE_10_AMOUNT;
 
         }
         else if (packageNo == 11)
         {
 
-            Amount = 8100000;
+            Amount = Constants.PACKAGE_11_AMOUNT;
 
 
         }
         else if (packageNo == 12)
         {
 
-            Amount = 18000000;
+            Amount = Constants.PACKAGE_12_AMOUNT;
         }
 
 
@@ -563,42 +563,42 @@ public class GameManager : SingeltonBase<GameManager>
 		
 		int price = 0;
 
-		if (package == "com.brilaro.shark.sniping.100gold") {
-			price = 99;
-		} else if (package == "com.brilaro.shark.sniping.250gold") {
-			price = 199;
-		} else if (package == "com.brilaro.shark.sniping.650gold") {
-			price = 499;
-		} else if (package == "com.brilaro.shark.sniping.3000gold") {
-			price = 1999;
-		} else if (package == "com.brilaro.shark.sniping.9000gold") {
-			price = 4599;
-		} else if (package == "com.brilaro.shark.sniping.20000gold") {
-			price = 8499;
-		} else if (package == "com.brilaro.shoot.hunt.alligator.100000coins") {
-			price = 99;
-		} else if (package == "com.brilaro.shoot.hunt.alligator.250000coins") {
-			price = 199;
-		} else if (package == "com.brilaro.shoot.hunt.alligator.650000coins") {
-			price = 499;
-		} else if (package == "com.brilaro.shoot.hunt.alligator.2700000coins") {
-			price = 1999;
-		} else if (package == "com.brilaro.shoot.hunt.alligator.8100000coins") {
-			price = 4599;
-		} else if (package == "com.brilaro.shoot.hunt.alligator.18000000coins") {
-			price = 8499;
-		} else if (package == "com.mos.vgp8.cashgoldbundle") {
-			price = 999;
-		}else if (package == "com.mos.vgp1.weaponbundle1") {
-			price = 499;
-		}else if (package == "com.mos.vgp2.weaponbundle2") {
-			price = 699;
-		}else if (package == "com.mos.vgp3.weaponbundle3") {
-			price = 199;
-		}else if (package == "com.mos.vgp4.weaponbundle4") {
-			price = 199;
-		}else if (package == "com.mos.vgp5.weaponbundle5") {
-			price = 99;
+		if (package == Constants.PACKAGE_1) {
+			price = Constants.PACKAGE_1_PRICE;
+		} else if (package == Constants.PACKAGE_2) {
+			price = Constants.PACKAGE_2_PRICE;
+		} else if (package == Constants.PACKAGE_3) {
+			price = Constants.PACKAGE_3_PRICE;
+		} else if (package == Constants.PACKAGE_4) {
+			price = Constants.PACKAGE_4_PRICE;
+		} else if (package == Constants.PACKAGE_5) {
+			price = Constants.PACKAGE_5_PRICE;
+		} else if (package == Constants.PACKAGE_6) {
+			price = Constants.PACKAGE_6_PRICE;
+		} else if (package == Constants.PACKAGE_7) {
+			price = Constants.PACKAGE_7_PRICE;
+		} else if (package == Constants.PACKAGE_8) {
+			price = Constants.PACKAGE_8_PRICE;
+		} else if (package == Constants.PACKAGE_9) {
+			price = Constants.PACKAGE_9_PRICE;
+		} else if (package == Constants.PACKAGE_10) {
+			price = Constants.PACKAGE_10_PRICE;
+		} else if (package == Constants.PACKAGE_11) {
+			price = Constants.PACKAGE_11_PRICE;
+		} else if (package == Constants.PACKAGE_12) {
+			price = Constants.PACKAGE_12_PRICE;
+		} else if (package == Constants.PACKAGE_13) {
+			price = Constants.PACKAGE_13_PRICE;
+		}else if (package == Constants.PACKAGE_14) {
+			price = Constants.PACKAGE_14_PRICE;
+		}else if (package == Constants.PACKAGE_15) {
+			price = Constants.PACKAGE_15_PRICE;
+		}else if (package == Constants.PACKAGE_16) {
+			price = Constants.PACKAGE_16_PRICE;
+		}else if (package == Constants.PACKAGE_17) {
+			price = Constants.PACKAGE_17_PRICE;
+		}else if (package == Constants.PACKAGE_18) {
+			price = Constants.PACKAGE_18_PRICE;
 		}
 		return price;
 	}
@@ -612,76 +612,76 @@ public class GameManager : SingeltonBase<GameManager>
         {
 
 
-            price = 99;
+            price = Constants.PACKAGE_1_PRICE;
 
         }
         else if (packageNo == 2)
         {
 
-            price = 199;
+            price = Constants.PACKAGE_2_PRICE;
 
         }
         else if (packageNo == 3)
         {
 
-            price = 499;
+            price = Constants.PACKAGE_3_PRICE;
 
 
         }
         else if (packageNo == 4)
         {
 
-            price = 1999;
+            price = Constants.PACKAGE_4_PRICE;
 
 
         }
         else if (packageNo == 5)
         {
 
-            price = 4599;
+            price = Constants.PACKAGE_5_PRICE;
 
 
         }
         else if (packageNo == 6)
         {
 
-            price = 8499;
+            price = Constants.PACKAGE_6_PRICE;
 
 
         }
         else if (packageNo == 7)
         {
 
-            price = 99;
+            price = Constants.PACKAGE_7_PRICE;
 
 
         }
         else if (packageNo == 8)
         {
 
-            price = 199;
+            price = Constants.PACKAGE_8_PRICE;
 
 
         }
         else if (packageNo == 9)
         {
-            price = 499;
+            price = Constants.PACKAGE_9_PRICE;
         }
         else if (packageNo == 10)
         {
 
-            price = 1999;
+            price = Constants.PACKAGE_10_PRICE;
 
         }
         else if (packageNo == 11)
         {
 
-            price = 4599;
+            price = Constants.PACKAGE_11_PRICE;
         }
         else if (packageNo == 12)
         {
 
-            price = 8499;
+            price = Constants.PACKAGE_12_PRICE;
         }
 
         return price;
@@ -788,7 +788,7 @@ public class GameManager : SingeltonBase<GameManager>
         {
             if (result)
             {
-                SingeltonBase<GAManager>.Instance.LogBusinessEvent(GetPackagePrice(package), "USD", package, purchaseData, signature);
+                SingeltonBase<GAManager>.Instance.LogBusinessEvent(GetPackagePrice(package), Constants.INAPP_CURRENCY, package, purchaseData, signature);
             }
             else
             {

@@ -49,7 +49,7 @@ public class LoadingLevelScript : MonoBehaviour {
 		yield return new WaitForSeconds(1.5f);
 		if(!UserPrefs.isPreviousGamePlay)
 		{
-			async=SceneManager.LoadSceneAsync("Shark_Simulator_Day");
+			async=SceneManager.LoadSceneAsync(Constants.ENV_1);
 		}else{
 			async=SceneManager.LoadSceneAsync("Plugins");
 		}

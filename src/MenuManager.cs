@@ -105,7 +105,7 @@ public class MenuManager : SingeltonBase<MenuManager> {
 			case GameManager.GameState.UNLOCKMISSION :
 				UserPrefs.isloading = true;
 				InstantiateMenuScreen("Loading");
-				Application.LoadLevelAsync("MenusScene");
+				Application.LoadLevelAsync(Constants.SCENE_MENU);
 				break;
 				
 				
@@ -132,7 +132,7 @@ public class MenuManager : SingeltonBase<MenuManager> {
 		case GameManager.GameState.RATEUS :		
 			GameObject.Destroy(screen);
 			InstantiateMenuScreen("Loading");
-			Application.LoadLevelAsync("MenusScene");
+			Application.LoadLevelAsync(Constants.SCENE_MENU);
 			Time.timeScale = 1f;
 			break;
 						

@@ -226,7 +226,7 @@ public class MissionEndMenuManager : IMenuManager {
 		}
 		else {
 			Resources.UnloadUnusedAssets();
-			Application.LoadLevelAsync("MenusScene");
+			Application.LoadLevelAsync(Constants.SCENE_MENU);
 			// Set back to normal speed because the menus scene may be entered while the game is
 			// paused.
 			Time.timeScale = 1;
@@ -349,7 +349,7 @@ public class MissionEndMenuManager : IMenuManager {
 		UserPrefs.Save();
 		Destroy(gameObject);
 		Resources.UnloadUnusedAssets();
-		Application.LoadLevelAsync("MenusScene");
+		Application.LoadLevelAsync(Constants.SCENE_MENU);
 		SingeltonBase<GameManager>.Instance.ChangeState(GameManager.GameState.SHOWAD);
 	}
 	

@@ -163,7 +163,7 @@ public class MissionManager : MonoBehaviour
         isHitByZombie = true;
         SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.PLAYERDEATHSOUND);
         // The reason stays set until ResetCurrentMissionStats clears it at the next LoadMission.
-        missionFailedReason = "Attacked by enemy";
+        missionFailedReason = Constants.MISSION_FAIL_ATTACKEDBYENEMY;
 
     }
 
@@ -276,6 +276,6 @@ public class MissionManager : MonoBehaviour
 
     public static void setMissionFailedReason()
     {
-        missionFailedReason = "You could not survive";
+        missionFailedReason = Constants.MISSION_FAIL_PLAYERDEAD;
     }
 }

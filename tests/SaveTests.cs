@@ -10,7 +10,7 @@ public class SaveTests : GameTest
 		Assert.True(File.Exists(Path.Combine(data, "seamonsterdata.dat")));
 		Assert.Equal(100, Record.getPlayerGold());
 		Assert.Equal(1, Record.lastCompletedLevel);
-		Assert.Equal(3, Record.tutorialState);
+		Assert.Equal((int)TutorialController.TutorialState.DONE, Record.tutorialState);
 		Assert.Equal(PlayerDataController.GUN_STATE.EQUIPED, Record.GunsList[Constants.DIFAULT_GUN_ID - 1].gunState);
 
 		Record.setPlayerGold(-30);

@@ -50,7 +50,7 @@ public static partial class Views {
 		weapons.shotSounds = new AudioClip[7];
 		weapons.pistolsTextures = new Texture[2];
 		weapons.tutorialBulletPoint = Go ("TutorialBulletPoint", eye);
-		int[] gunIds = { 9, 1, 3, 2, 6, 4 };
+		int[] gunIds = { Constants.DIFAULT_GUN_ID, 1, 3, 2, 6, 4 };
 		GameObject[][] rigs = new GameObject[gunIds.Length][];
 		for (int i = 0; i < gunIds.Length; i++) {
 			int id = gunIds[i];
