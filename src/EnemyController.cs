@@ -332,7 +332,7 @@ public class EnemyController : HitController {
 		}
 		if (controllers.Length != 0) {
 			// Range(int,int) excludes its upper bound, so any of the controllers can be chosen.
-			int pos = (int)Mathf.Floor (UnityEngine.Random.Range (0, controllers.Length));
+			int pos = UnityEngine.Random.Range (0, controllers.Length);
 			dinoAnimator.runtimeAnimatorController = controllers [pos];
 		}
 		setBehaviorVariables ();
@@ -759,7 +759,6 @@ public class EnemyController : HitController {
 		DISTANCE_BASE_GUN_DAMAGE = damage;
 		gameObject.AddComponent <BulletHit> ();
 		isExplosionHit = true;
-		Quaternion originalRotation = transform.rotation;
 		gameObject.GetComponent <BulletHit> ().execute (gameObject);
 
 		if (isDead) {
@@ -880,8 +879,7 @@ public class EnemyController : HitController {
 	/// resetMotion puts the animator at 1 rather than at its earlier speed.
 	/// </summary>
 	public void slowMotion () {
-		float sp = dinoAnimator.speed;
-		dinoAnimator.speed = PercentageReduction (sp);
+		dinoAnimator.speed = PercentageReduction (dinoAnimator.speed);
 		behaviourTree.SetVariableValue ("WalkSpeed", PercentageReduction (walkSpeed));
 		behaviourTree.SetVariableValue ("RunningSpeed", PercentageReduction (runSpeed));
 		behaviourTree.SetVariableValue ("DiveWaitTime", diveWaitTime + 3.3f);
@@ -899,9 +897,7 @@ public class EnemyController : HitController {
 	/// Keeps 20 percent of the input. Example: 10 becomes 2.
 	/// </summary>
 	private float PercentageReduction (float Speed) {
-		float UpdateSpeed;
-		UpdateSpeed = Speed - ((Speed * 80) / 100);
-		return UpdateSpeed;
+		return Speed - ((Speed * 80) / 100);
 	}
 
 	bool angleCalculation (Transform shark, Transform obj) {

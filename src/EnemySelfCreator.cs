@@ -16,7 +16,7 @@ public class EnemySelfCreator : MonoBehaviour {
 	private void Start () {
 
 		// Hides the marker's own mesh so that only the spawned enemy is visible.
-		if ((bool)GetComponent<Renderer>()) { 
+		if (GetComponent<Renderer>()) { 
 			GetComponent<Renderer>().enabled = false;
 		}
 		spawn();
@@ -30,10 +30,7 @@ public class EnemySelfCreator : MonoBehaviour {
 		if (!Position) {
 			return null;
 		}
-		GameObject enemy = null;
-
-		string prefabName = "" + PrefabName.ToString();
-		enemy = (GameObject)Instantiate(Resources.Load (prefabName), Position.transform.position, Position.transform.rotation);
+		GameObject enemy = (GameObject)Instantiate(Resources.Load (PrefabName.ToString()), Position.transform.position, Position.transform.rotation);
 		enemyController = enemy.GetComponent<EnemyController>();
 		// The controller's name comes from pEnemyName, which can differ from the prefab that was
 		// loaded.
@@ -42,8 +39,7 @@ public class EnemySelfCreator : MonoBehaviour {
 	}
 
 	private void spawn () {
-		GameObject enemy = null;
-		enemy = instantiateEnemy( gameObject, Name );
+		GameObject enemy = instantiateEnemy( gameObject, Name );
 		enemyController = enemy.GetComponent<EnemyController>();
 		setSize(enemy);
 		enemyWave.addEnemy(enemy);

@@ -8,7 +8,6 @@ public abstract class EnemyState : MonoBehaviour {
 	/// to 4.
 	/// </summary>
 	public int getRandomNumber (float maxValue) {
-		int randomNumber = (int)Mathf.Floor(Random.Range(1, maxValue + 1));
-		return randomNumber;
+		return (int)Mathf.Floor(Random.Range(1, maxValue + 1));
 	}
 }

@@ -41,7 +41,7 @@ public class GunShopStatus : MonoBehaviour {
 		for (int i = 0; i < WeaponController.weaponsList.Length; i++)
 		{
 
-			GameObject weaponStats = Instantiate(Resources.Load("Menus_/weaponStats") as GameObject)as GameObject;
+			GameObject weaponStats = Instantiate(Resources.Load("Menus_/weaponStats") as GameObject);
 			weaponStats.transform.parent = Grid.transform;
 
 			weaponStats.transform.localScale = new Vector3(1,1,1);

@@ -31,7 +31,7 @@ public class Idle : EnemyState {
 		// Once the controller leaves IDLE, this component removes itself from the enemy.
 		if(enemyController.State != EnemyEnums.States.IDLE){
 
-			Destroy((Idle) enemy.gameObject.GetComponent("Idle"));
+			Destroy(enemy.gameObject.GetComponent("Idle"));
 		}
 		yield return null;
 	}

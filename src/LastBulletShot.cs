@@ -22,7 +22,7 @@ public class LastBulletShot : MonoBehaviour {
     public void BulletAnimation()
     {
 
-       Transform tr = Instantiate(bulletShellWithCamera.transform, transform.position, transform.rotation) as Transform;
+       Instantiate(bulletShellWithCamera.transform, transform.position, transform.rotation);
     }
 
 }

@@ -118,7 +118,7 @@ public class MainMManager : IMenuManager
             // stack entry is pushed.
             switchToMissionScreen(SCREEN_NAMES.MAIN_MENU.GetHashCode());
             lastMainScreenId = SCREEN_NAMES.MAIN_MENU.GetHashCode();
-            currentMainScreenId = SCREEN_NAMES.MAIN_MENU.GetHashCode(); ;
+            currentMainScreenId = SCREEN_NAMES.MAIN_MENU.GetHashCode();
         }
         // On the mission-screen path lastMainScreenId still holds its serialized value when this
         // is pushed, and it becomes the bottom of the back stack.
@@ -230,13 +230,13 @@ public class MainMManager : IMenuManager
         
         // The old totals are read back from the label text, so the labels must always hold plain
         // integers; int.Parse throws on anything else.
-        int previousPlayerGold = int.Parse(playerGold.text.ToString());
+        int previousPlayerGold = int.Parse(playerGold.text);
         // Example: label 100, stored gold 250, so the count animates 100 to 250 and the floating
         // label shows "+250"-"100" = "+150".
         long deltaGold = SingeltonBase<PlayerDataController>.Instance.playerData.getPlayerGold() - previousPlayerGold;
         StartCoroutine(CountTo(playerGold, SingeltonBase<PlayerDataController>.Instance.playerData.getPlayerGold(), previousPlayerGold));
 
-        int previousPlayerCash = int.Parse(playerCash.text.ToString());
+        int previousPlayerCash = int.Parse(playerCash.text);
         long deltaCash = SingeltonBase<PlayerDataController>.Instance.playerData.getPlayerCash() - previousPlayerCash;
         StartCoroutine(CountTo(playerCash, SingeltonBase<PlayerDataController>.Instance.playerData.getPlayerCash(), previousPlayerCash));
 
@@ -264,7 +264,7 @@ public class MainMManager : IMenuManager
     {
         // Only the cash label is animated; the floating text shows the caller's Value, not a
         // difference worked out from the label.
-        int previousPlayerCash = int.Parse(playerCash.text.ToString());
+        int previousPlayerCash = int.Parse(playerCash.text);
         StartCoroutine(CountTo(playerCash, SingeltonBase<PlayerDataController>.Instance.playerData.getPlayerCash(), previousPlayerCash));
         showFloatingCash("-" + Value);
     }
@@ -298,13 +298,13 @@ public class MainMManager : IMenuManager
     public void showFloatingCash(string cashLabel)
     {
         floatingCahObject.SetActive(true);
-        floatingCashLabel.text = cashLabel.ToString();
+        floatingCashLabel.text = cashLabel;
     }
 
     public void showFloatingGold(string cashLabel)
     {
         floatingGoldObject.SetActive(true);
-        floatingGoldhLabel.text = cashLabel.ToString();
+        floatingGoldhLabel.text = cashLabel;
     }
     public void loadtest()
     {

@@ -51,9 +51,6 @@ public class MainScreenStatus : MonoBehaviour
         for (int i = 0; i < levels.Length; i++)
         {
             // Assumes MissionManager.mission has at least as many entries as levels.
-            MissionControler.MissionInfo mi = MissionManager.mission[i];
-            EnemyEnums.Name enemyName = MissionManager.mission[i].DinoNames[0];
-            int enemyInt = enemyName.GetHashCode();
             levels[i].transform.FindChild("dino").GetComponent<UISprite>().spriteName = dinosSprites[MissionManager.mission[i].DinoNames[0].GetHashCode()];
             levels[i].transform.FindChild("dino").GetComponent<UISprite>().MakePixelPerfect();
             // Pads numbers to two digits: node 0 shows "01", and node 9 shows "10".

@@ -272,14 +272,12 @@ public class MiniMission : MonoBehaviour
 			// :( still we cannot found that also then send first one in the list
 			return destinationPosList[0].transform;
 		} 
-		bool find=false;
 		// Tries 2n-1 random picks, e.g. 5 for 3 candidates, to avoid the last four destinations.
 		// If every pick repeats, index stays 0.
 		for(int j=1;j<defLst.Count*2;j++){
 			int rand = Random.Range(0,defLst.Count);
 			if(!isItPreviousDestination(defLst[rand].transform)){
 				index=rand;
-				find=true;
 				break;
 			}
 		}

@@ -312,7 +312,7 @@ public class Mission : MonoBehaviour
 
     public void play(string missionToLoad, GameObject levelPrefab)
     {
-        GameObject temp = (GameObject)GameObject.Instantiate(levelPrefab);
+        GameObject.Instantiate(levelPrefab);
         // Clears the last-bullet flag for the newly loaded level.
         MissionManager.LastBullet = false;
     }
@@ -404,10 +404,9 @@ public class Mission : MonoBehaviour
     }
     private int getRandomNumber(int maxValue)
     {
-        // The integer Random.Range gives 1 to maxValue inclusive, and FloorToInt leaves it
-        // unchanged. With maxValue 3 the result is 1, 2 or 3.
-        int value = UnityEngine.Mathf.FloorToInt(UnityEngine.Random.Range(1, maxValue + 1));
-        return value;
+        // The integer Random.Range gives 1 to maxValue inclusive: with maxValue 3 the result is
+        // 1, 2 or 3.
+        return UnityEngine.Random.Range(1, maxValue + 1);
     }
 
     /// <summary>

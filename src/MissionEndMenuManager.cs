@@ -142,7 +142,7 @@ public class MissionEndMenuManager : IMenuManager {
 	public void setFinalValues()
 	{
 				
-		zombieKilled.GetComponent<UILabel>().text = string.Empty+MissionManager.totalKills;
+		zombieKilled.GetComponent<UILabel>().text = MissionManager.totalKills.ToString();
 	}
 	
 	
@@ -189,7 +189,7 @@ public class MissionEndMenuManager : IMenuManager {
 	{
 		UserPrefs.totalCash +=  cash;
 		// Every two head shots give one skull; 7 head shots give 3.
-		UserPrefs.totalSkulls += Mathf.FloorToInt(MissionManager.headShots/2);
+		UserPrefs.totalSkulls += MissionManager.headShots/2;
 		UserPrefs.Save();
 	}
 

@@ -157,7 +157,6 @@ public class MissionsMenuManager : IMenuManager {
 					}
 					else 
 					{
-						UILabel buttonTextLable = btn.GetComponentInChildren<UILabel>();
 						UISprite costSprite = btn.GetComponentInChildren<UISprite>();
 						Shield shield = WeaponController.itemsList[weaponsneeded-1] as Shield;
 						int damage = shield.Damage;

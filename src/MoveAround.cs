@@ -60,7 +60,7 @@ public class MoveAround : EnemyState {
 			stateNo = 2;
 			// Picks 1 or 2, because integer Range excludes 3. Cannon enemies always get 1. A value
 			// of 2 delays setting the walking speed.
-			enemyController.randomNumber = (int)Mathf.Floor(UnityEngine.Random.Range (1, 3 ));
+			enemyController.randomNumber = UnityEngine.Random.Range (1, 3 );
 			if(enemyController.animType == EnemyEnums.AnimationType.CANNON && enemyController.randomNumber == 2){
 				enemyController.randomNumber = 1;
 			}
@@ -123,7 +123,7 @@ public class MoveAround : EnemyState {
 			yield return new WaitForSeconds(0.7f);
 		}
 		if(enemyController.State !=EnemyEnums.States.WANDER || enemyController.State !=EnemyEnums.States.ESCAPE){
-			Destroy((MoveAround) enemy.gameObject.GetComponent("MoveAround"));
+			Destroy(enemy.gameObject.GetComponent("MoveAround"));
 			
 		}
 		yield return null;

@@ -21,7 +21,7 @@ public class StaminaController : MonoBehaviour {
 		GameObject go = GameObject.FindWithTag("StaminaMeter");
 		if (go)
 		{
-		progressSpirte = go.GetComponent<UISprite>() as UISprite;
+		progressSpirte = go.GetComponent<UISprite>();
 		}
 	}
 

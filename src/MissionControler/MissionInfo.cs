@@ -53,9 +53,6 @@ namespace MissionControler {
 			this.missionType=type;
 			this.time=time;
 			this.isNavigationActive=isNavigationActive;
-			// position is not a constructor parameter, so this assigns the field to itself and it
-			// keeps its default.
-			this.position=position;
 			this.successUponTimeEnd=successUponTimeEnd;
 			this.gold=gold;
 			this.cashToEarn=cashToEarn;

@@ -46,7 +46,7 @@ public class EventDelegate
         object val;
         public Parameter() { }
         public Parameter(object value) { this.value = value; }
-        public object value { get => (object)obj ?? val; set { obj = value as Object; val = obj is null ? value : null; } }
+        public object value { get => obj ?? val; set { obj = value as Object; val = obj is null ? value : null; } }
     }
 
     public MonoBehaviour target;

@@ -205,7 +205,7 @@ namespace UnityEngine
             GameObject go = to.gameObject;
             go.SendMessage(msg, arg, SendMessageOptions.DontRequireReceiver);
             Rigidbody rb = to.attachedRigidbody;
-            if (rb != null && rb && rb.gameObject != go) rb.gameObject.SendMessage(msg, arg, SendMessageOptions.DontRequireReceiver);
+            if (rb != null && rb.gameObject != go) rb.gameObject.SendMessage(msg, arg, SendMessageOptions.DontRequireReceiver);
         }
     }
 }

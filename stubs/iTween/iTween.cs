@@ -134,8 +134,7 @@ public class iTween : MonoBehaviour
         if (loop == LoopType.loop) { elapsed = 0f; return; }
         if (loop == LoopType.pingPong) { elapsed = 0f; dir = -dir; return; }
         done = true;
-        object name = args["oncomplete"];
-        if (name is string method)
+        if (args["oncomplete"] is string method)
         {
             GameObject receiver = args["oncompletetarget"] as GameObject ?? gameObject;
             if (args.ContainsKey("oncompleteparams")) receiver.SendMessage(method, args["oncompleteparams"], SendMessageOptions.DontRequireReceiver);
