@@ -731,10 +731,10 @@ public class EnemyController : HitController {
 	}
 
 	private void Kill () {
-		CapsuleCollider[] Componets = gameObject.GetComponentsInChildren<CapsuleCollider> ();
-		if (Componets != null) {
-			for (int i = 0; i < Componets.Length; i++) {
-				Componets [i].enabled = false;
+		CapsuleCollider[] capsuleColliders = gameObject.GetComponentsInChildren<CapsuleCollider> ();
+		if (capsuleColliders != null) {
+			for (int i = 0; i < capsuleColliders.Length; i++) {
+				capsuleColliders [i].enabled = false;
 			}
 		}
 		Agent.enabled = false;
@@ -1006,7 +1006,7 @@ public class EnemyController : HitController {
 		// facing +z gives a dive point of (0,-10,60) and a surface point of (0,0,80).
 		Vector3 divePoint = danTrans.position + danTrans.forward * 60;
 		Vector3 diveUpPoint = danTrans.position + danTrans.forward * 80;
-		bool playerOnLand = false;
+		bool surfacesOnLand = false;
 
 		Debug.DrawRay (new Vector3 (diveUpPoint.x, 20, diveUpPoint.z), -transform.up * 100, Color.red, 10);
 
@@ -1017,12 +1017,12 @@ public class EnemyController : HitController {
 		// "Land", the dive is dropped so the creature never surfaces on land.
 		if (Physics.Raycast (new Vector3 (diveUpPoint.x, 20, diveUpPoint.z), -transform.up, out hit, 50)) {
 			if (hit.transform.gameObject.CompareTag ("Land")) {
-				playerOnLand = true;
+				surfacesOnLand = true;
 			}
 		}
 
 
-		if (playerOnLand) {
+		if (surfacesOnLand) {
 			return;
 		}
 
@@ -1056,10 +1056,10 @@ public class EnemyController : HitController {
 			isDead = true;
 			Agent.enabled = false;
 			Agent.avoidancePriority = 0;
-			CapsuleCollider[] Componets = gameObject.GetComponentsInChildren<CapsuleCollider> ();
-			if (Componets != null) {
-				for (int i = 0; i < Componets.Length; i++) {
-					Componets [i].enabled = false;
+			CapsuleCollider[] capsuleColliders = gameObject.GetComponentsInChildren<CapsuleCollider> ();
+			if (capsuleColliders != null) {
+				for (int i = 0; i < capsuleColliders.Length; i++) {
+					capsuleColliders [i].enabled = false;
 				}
 			}
 			if (UserPrefs.isSoundEnabled)

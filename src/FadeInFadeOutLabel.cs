@@ -10,7 +10,7 @@ public class FadeInFadeOutLabel : MonoBehaviour {
 	public bool fadeIn;
 	float factor ;
 	float speed = 1f;
-	UILabel UI_sprite;
+	UILabel label;
 	public bool fadeInout = true;
 	bool isFirstTime=true;
 	float maxValue = 0.9f;
@@ -33,27 +33,27 @@ public class FadeInFadeOutLabel : MonoBehaviour {
 					// At speed 1, rising from 0.2 to the default 0.9 takes 0.7 seconds, and
 					// falling back takes the same.
 					factor += Time.deltaTime * speed;
-					UI_sprite.color = new Color (UI_sprite.color.r, UI_sprite.color.g, UI_sprite.color.b, factor);
+					label.color = new Color (label.color.r, label.color.g, label.color.b, factor);
 					if (factor >= maxValue)
 					{
-						UI_sprite.color = new Color (UI_sprite.color.r, UI_sprite.color.g, UI_sprite.color.b, maxValue);
+						label.color = new Color (label.color.r, label.color.g, label.color.b, maxValue);
 						fadeIn = false;
 					}
 				} else
 				{
 					factor -= Time.deltaTime * speed;
-					UI_sprite.color = new Color (UI_sprite.color.r, UI_sprite.color.g, UI_sprite.color.b, factor);
+					label.color = new Color (label.color.r, label.color.g, label.color.b, factor);
 					// Bottoms out at 0.2, so the label never fully disappears while pulsing.
 					if (factor <= 0.2f)
 					{
-						UI_sprite.color = new Color (UI_sprite.color.r, UI_sprite.color.g, UI_sprite.color.b, 0.2f);
+						label.color = new Color (label.color.r, label.color.g, label.color.b, 0.2f);
 						fadeIn = true;
 					}
 				}
 			} else
-				UI_sprite.color = new Color (UI_sprite.color.r, UI_sprite.color.g, UI_sprite.color.b, 1f);
+				label.color = new Color (label.color.r, label.color.g, label.color.b, 1f);
 		} else
-			UI_sprite.color = new Color (UI_sprite.color.r, UI_sprite.color.g, UI_sprite.color.b, 1f);
+			label.color = new Color (label.color.r, label.color.g, label.color.b, 1f);
 	}
 
 	IEnumerator Wait ()
@@ -65,13 +65,13 @@ public class FadeInFadeOutLabel : MonoBehaviour {
 	 /// </summary>
 	 public void Activate (float Max)
 	{
-		UI_sprite = GetComponent<UILabel> ();
+		label = GetComponent<UILabel> ();
 		maxValue = Max;
 		fadeInout = true;
 		factor = 0f;
 		fadeIn = true;
 		gameObject.SetActive (true);
-		UI_sprite.color = new Color (UI_sprite.color.r, UI_sprite.color.g, UI_sprite.color.b, 0f);
+		label.color = new Color (label.color.r, label.color.g, label.color.b, 0f);
 		if(isFirstTime)
 			isFirstTime = false;
 		else
@@ -81,7 +81,7 @@ public class FadeInFadeOutLabel : MonoBehaviour {
 	public void Activate ()
 	{
 		gameObject.SetActive (true);
-		UI_sprite = GetComponent<UILabel> ();
-		UI_sprite.color = new Color (UI_sprite.color.r, UI_sprite.color.g, UI_sprite.color.b, 1f);	
+		label = GetComponent<UILabel> ();
+		label.color = new Color (label.color.r, label.color.g, label.color.b, 1f);	
 	}
 }

@@ -36,7 +36,7 @@ public class GunShopStatus : MonoBehaviour {
 	public void setStats()
 	{
 		// Mission numbers and recommended item ids are 1-based, hence the -1 on both.
-		int selectedMission = MissionManager.mission[UserPrefs.currentMissionNo-1].recommendedItems[0];
+		int recommendedWeaponId = MissionManager.mission[UserPrefs.currentMissionNo-1].recommendedItems[0];
 
 		for (int i = 0; i < WeaponController.weaponsList.Length; i++)
 		{
@@ -56,8 +56,8 @@ public class GunShopStatus : MonoBehaviour {
 			// filled shows weapon 2, so each weapon still appears once. The card name holds the
 			// 1-based weapon id that the equip button parses.
 			if(i == 1){	
-				setWeapon(weaponStats, selectedMission -1);
-				weaponStats.transform.name = ""+selectedMission;
+				setWeapon(weaponStats, recommendedWeaponId -1);
+				weaponStats.transform.name = ""+recommendedWeaponId;
 
 				// The recommended highlight is skipped when the shop was opened from the buy-gun
 				// flow.
@@ -67,7 +67,7 @@ public class GunShopStatus : MonoBehaviour {
 				weaponStats.transform.FindChild("Use").FindChild("glow").transform.gameObject.SetActive(true);
 				}
 			}
-			else if(i == selectedMission -1)
+			else if(i == recommendedWeaponId -1)
 			{
 				setWeapon(weaponStats,1);
 				weaponStats.transform.name = "2";

@@ -224,9 +224,9 @@ public class HudMenuManager : MonoBehaviour {
 	/// <summary>
 	/// The bar shows while the boss lives.
 	/// </summary>
-	public void setBossHealthBar (float healthDif, float maxHealth) {
-		bossHealthBar.gameObject.SetActive (healthDif > 0);
-		bossHealthBar.fillAmount = healthDif / maxHealth;
+	public void setBossHealthBar (float health, float maxHealth) {
+		bossHealthBar.gameObject.SetActive (health > 0);
+		bossHealthBar.fillAmount = health / maxHealth;
 	}
 
 	public void setShieldBar () {

@@ -10,7 +10,7 @@ public class Idle : EnemyState {
 
 	GameObject enemy;
 	EnemyController enemyController;
-	EnemyWave miniMission;
+	EnemyWave enemyWave;
 	bool isFirstTime=true;
 	void Start () {
 		
@@ -19,7 +19,7 @@ public class Idle : EnemyState {
 	public override void execute (GameObject enemy) {
 		this.enemy = enemy;
 		enemyController = enemy.GetComponent<EnemyController>();
-		miniMission = enemyController.enemyWave;
+		enemyWave = enemyController.enemyWave;
 		StartCoroutine(doIdle());
 	}
 

@@ -655,18 +655,18 @@ public class MenuManager : SingeltonBase<MenuManager> {
 		screen.GetComponent<HudMenuManager>().Revive();
 	}
 	
-	public void setHealthBar (float healthDif)
+	public void setHealthBar (float health)
 	{
 		List<object> values = dictionary[GameManager.GameState.GAMEPLAY.ToString()];
 		GameObject screen = values[0] as GameObject;
-		screen.GetComponent<HudMenuManager>().setHealthBar(healthDif);
+		screen.GetComponent<HudMenuManager>().setHealthBar(health);
 	}
 	
-	public void setBossHealthBar (float healthDif, float maxHealth)
+	public void setBossHealthBar (float health, float maxHealth)
 	{
 		List<object> values = dictionary[GameManager.GameState.GAMEPLAY.ToString()];
 		GameObject screen = values[0] as GameObject;
-		screen.GetComponent<HudMenuManager>().setBossHealthBar(healthDif, maxHealth);
+		screen.GetComponent<HudMenuManager>().setBossHealthBar(health, maxHealth);
 	}
 	
 	public void showHeadShot()

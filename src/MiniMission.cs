@@ -239,11 +239,11 @@ public class MiniMission : MonoBehaviour
 		int m_Mask = 1 << 2; // use this for Destination
 		Collider[] hitColliders = Physics.OverlapSphere  (enemyController.gameObject.transform.position, 80f,m_Mask);
 		// Points closer than 10 units are skipped so an enemy always has somewhere to walk to.
-		float minMaxDist = 10;
+		float minDistance = 10;
 		for (int i = 0; i < hitColliders.Length; i++) {
 			if(hitColliders[i].gameObject.GetComponent<EnemyDestination>() ){
 				float dist = Vector3.Distance( hitColliders[i].gameObject.transform.position , enemyController.gameObject.transform.position);
-				if(dist>=minMaxDist){
+				if(dist>=minDistance){
 					defLst.Add(hitColliders[i].gameObject);
 				}
 			} 
@@ -258,7 +258,7 @@ public class MiniMission : MonoBehaviour
 			for (int i = 0; i < hitCollidersMore.Length; i++) {
 				if(hitCollidersMore[i].gameObject.GetComponent<EnemyDestination>() ){
 					float dist = Vector3.Distance( hitCollidersMore[i].gameObject.transform.position , enemyController.gameObject.transform.position);
-					if(dist>=minMaxDist){
+					if(dist>=minDistance){
 						return hitCollidersMore[i].transform;
 					}
 				}

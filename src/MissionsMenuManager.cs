@@ -120,27 +120,27 @@ public class MissionsMenuManager : IMenuManager {
 					// Recommended item ids are 1-based across one combined range: weapons, then
 					// health kits, then shields. With 5 weapons and 2 kits, id 3 is a weapon, 6 a
 					// kit and 8 a shield.
-					int weaponsneeded =  MissionManager.mission[missionid - 1].recommendedItems[UserPrefs.currentEnvironmentNo];
+					int recommendedItemId =  MissionManager.mission[missionid - 1].recommendedItems[UserPrefs.currentEnvironmentNo];
 					
-					if(weaponsneeded <= WeaponController.weaponsCount)
+					if(recommendedItemId <= WeaponController.weaponsCount)
 					{
 						// A weapon that is locked and not selected opens the buy screen. Otherwise
 						// it is equipped directly.
-						if(!WeaponController.IsWeaponUnlocked(weaponsneeded) && !WeaponController.IsWeaponSelected(weaponsneeded))
+						if(!WeaponController.IsWeaponUnlocked(recommendedItemId) && !WeaponController.IsWeaponSelected(recommendedItemId))
 						{
 							
 							ParameterValues = new List<object>();
-							ParameterValues.Add(weaponsneeded);
+							ParameterValues.Add(recommendedItemId);
 							SingeltonBase<GameManager>.Instance.ChangeState (GameManager.SoundState.BUTTONCLICKSOUND,GameManager.GameState.BUYWEAPON);
 						}
 						else 
 						{
-							UserPrefs.selectedWeapons[0] = weaponsneeded;
+							UserPrefs.selectedWeapons[0] = recommendedItemId;
 							UserPrefs.Save();	
 							GetComponent<MainScreenStatus>().SetGunsStatus();
 						}
 					}
-					else if(weaponsneeded <= WeaponController.weaponsCount + WeaponController.healthKitCount)
+					else if(recommendedItemId <= WeaponController.weaponsCount + WeaponController.healthKitCount)
 					{
 						UISprite costSprite = btn.GetComponentInChildren<UISprite>();
 						
@@ -148,7 +148,7 @@ public class MissionsMenuManager : IMenuManager {
 						// The buy screen gets a 0-based item index plus the button, its cost
 						// sprite and a fourth value: 1 for a kit, the shield's damage for a
 						// shield. These are read back through getValues.
-						ParameterValues.Add(weaponsneeded - 1);
+						ParameterValues.Add(recommendedItemId - 1);
 						ParameterValues.Add(btn);	
 						ParameterValues.Add(costSprite);
 						ParameterValues.Add(1);
@@ -158,13 +158,13 @@ public class MissionsMenuManager : IMenuManager {
 					else 
 					{
 						UISprite costSprite = btn.GetComponentInChildren<UISprite>();
-						Shield shield = WeaponController.itemsList[weaponsneeded-1] as Shield;
+						Shield shield = WeaponController.itemsList[recommendedItemId-1] as Shield;
 						int damage = shield.Damage;
 						state = SingeltonBase<GameManager>.Instance.GetPreviousGameState();
 						
 						ParameterValues = new List<object>();
 						
-						ParameterValues.Add(weaponsneeded - 1);
+						ParameterValues.Add(recommendedItemId - 1);
 						ParameterValues.Add(btn);
 						ParameterValues.Add(costSprite);
 						ParameterValues.Add(damage);

@@ -13,7 +13,7 @@ public class MoveAround : EnemyState {
 	public bool isDestReached=true;
 	private GameObject enemy;
 	private EnemyController enemyController;
-	private EnemyWave miniMission;
+	private EnemyWave enemyWave;
 
 	private bool isFirstTime=true;
 	public float lastMoveTime;
@@ -27,12 +27,12 @@ public class MoveAround : EnemyState {
 
 		enemy = enemy_;
 		enemyController = enemy.GetComponent<EnemyController>();
-		miniMission = enemyController.enemyWave;
+		enemyWave = enemyController.enemyWave;
 		this.StartCoroutine(gruntSound());
 		this.StartCoroutine(doWander());
 	}
 	
-	public void checkForRelocation (EnemyController enemyController, EnemyWave miniMission) {
+	public void checkForRelocation (EnemyController enemyController, EnemyWave enemyWave) {
 		// No relocation happens once the last bullet is in play and the game is over.
 		if(MissionManager.LastBullet&&GameManager.isGameOver)
 			return;
@@ -75,12 +75,12 @@ public class MoveAround : EnemyState {
 				isFirstTime =false;
 			}
 			enemyController.animate(state);
-		} else if (miniMission&&Time.time >= lastMoveTime + waitTime&&isDestReached || stateNo == 3) {
+		} else if (enemyWave&&Time.time >= lastMoveTime + waitTime&&isDestReached || stateNo == 3) {
 			lastMoveTime = Time.time;
 			enemyController.Agent.enabled = true;
 			enemyController.Agent.ResetPath();
 			Transform lastDestinationObj = enemyController.Destination;
-			enemyController.Destination = miniMission.minimission.getEnemyDestination(enemyController);
+			enemyController.Destination = enemyWave.minimission.getEnemyDestination(enemyController);
 			// If the same destination comes back, the enemy only goes idle and waits for the next
 			// timer.
 			if (lastDestinationObj!=enemyController.Destination) {
@@ -111,7 +111,7 @@ public class MoveAround : EnemyState {
 	}
 
 	public void Escape(){
-		checkForRelocation (enemyController, miniMission);
+		checkForRelocation (enemyController, enemyWave);
 	}
 	
 	/// <summary>
@@ -119,7 +119,7 @@ public class MoveAround : EnemyState {
 	/// </summary>
 	public IEnumerator doWander(){
 		while(enemyController.State==EnemyEnums.States.WANDER||enemyController.State==EnemyEnums.States.ESCAPE){
-			checkForRelocation (enemyController, miniMission);
+			checkForRelocation (enemyController, enemyWave);
 			yield return new WaitForSeconds(0.7f);
 		}
 		if(enemyController.State !=EnemyEnums.States.WANDER || enemyController.State !=EnemyEnums.States.ESCAPE){

@@ -67,7 +67,7 @@ public class WeaponController : SingeltonBase<WeaponController>
 
 
 	//launching force in case of gernades
-	private float speed;
+	private float throwForce;
 	//
 
 	//prefabs for gernades
@@ -103,7 +103,7 @@ public class WeaponController : SingeltonBase<WeaponController>
 		isReloaded = true; //gun is reloaded by defa
 		isFireEnabled = true;
 		isGernadeEnable = true;
-		speed = 1000;
+		throwForce = 1000;
 	}
 
 	void Update()
@@ -439,8 +439,8 @@ public class WeaponController : SingeltonBase<WeaponController>
 	{
 
 		Transform smallGernadeTr = Instantiate(smallGernadePrefab.transform, gernadePivot.transform.position, Quaternion.identity) as Transform;
-		// Force is this object's forward direction times speed, which Start sets to 1000.
-		smallGernadeTr.gameObject.GetComponent<Rigidbody>().AddForce(transform.forward * speed);
+		// Force is this object's forward direction times throwForce, which Start sets to 1000.
+		smallGernadeTr.gameObject.GetComponent<Rigidbody>().AddForce(transform.forward * throwForce);
 	}
 
 	

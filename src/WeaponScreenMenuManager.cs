@@ -43,33 +43,33 @@ public class WeaponScreenMenuManager : MonoBehaviour {
     /// </summary>
     private int getUpgradeValue(PlayerGunSerialized playerGun, int Value)
     {
-        int price = 0;
+        int increase = 0;
         if (playerGun.gunLevel == 0)
         {
-            price = (Value * 5) / 100;
+            increase = (Value * 5) / 100;
 
         }
         else if (playerGun.gunLevel == 1)
         {
-            price = (Value * 10) / 100;
+            increase = (Value * 10) / 100;
 
         }
         else if (playerGun.gunLevel == 2)
         {
-            price = (Value * 15) / 100;
+            increase = (Value * 15) / 100;
 
         }
         else if (playerGun.gunLevel == 3)
         {
-            price = (Value * 25) / 100;
+            increase = (Value * 25) / 100;
 
         }
         else if (playerGun.gunLevel == 4)
         {
-            price = (Value * 40) / 100;
+            increase = (Value * 40) / 100;
 
         }
-        return price;
+        return increase;
     }
 
     /// <summary>
@@ -78,33 +78,33 @@ public class WeaponScreenMenuManager : MonoBehaviour {
     /// </summary>
     private float getUpgradeValue(PlayerGunSerialized playerGun, float Value)
     {
-        float price = 0;
+        float increase = 0;
         if (playerGun.gunLevel == 0)
         {
-            price = (Value * 5) / 100;
+            increase = (Value * 5) / 100;
 
         }
         else if (playerGun.gunLevel == 1)
         {
-            price = (Value * 10) / 100;
+            increase = (Value * 10) / 100;
 
         }
         else if (playerGun.gunLevel == 2)
         {
-            price = (Value * 15) / 100;
+            increase = (Value * 15) / 100;
 
         }
         else if (playerGun.gunLevel == 3)
         {
-            price = (Value * 25) / 100;
+            increase = (Value * 25) / 100;
 
         }
         else if (playerGun.gunLevel == 4)
         {
-            price = (Value * 40) / 100;
+            increase = (Value * 40) / 100;
 
         }
-        return price;
+        return increase;
     }
     
     public void refreshAllWeaponStats(){

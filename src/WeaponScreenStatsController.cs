@@ -180,31 +180,31 @@ public class WeaponScreenStatsController : MonoBehaviour
     /// </summary>
     public int getGunUpgradePrice(PlayerGunSerialized playerGun)
     {
-        int upgradePrice = 0;
+        int price = 0;
         if (playerGun.priceCash == -1)
         {
             playerGun.priceCash = 65000;
         }
         if (playerGun.gunState == PlayerDataController.GUN_STATE.LOCKED)
         {
-            upgradePrice = playerGun.priceGold;
+            price = playerGun.priceGold;
         } else if (playerGun.gunLevel == 0)
         {
-            upgradePrice = (playerGun.priceGold * 15) / 100;
+            price = (playerGun.priceGold * 15) / 100;
         } else if (playerGun.gunLevel == 1)
         {
-            upgradePrice = (playerGun.priceGold * 20) / 100;
+            price = (playerGun.priceGold * 20) / 100;
         } else if (playerGun.gunLevel == 2)
         {
-            upgradePrice = (playerGun.priceGold * 30) / 100;
+            price = (playerGun.priceGold * 30) / 100;
         } else if (playerGun.gunLevel == 3)
         {
-            upgradePrice = (playerGun.priceGold * 40) / 100;
+            price = (playerGun.priceGold * 40) / 100;
         } else if (playerGun.gunLevel == 4)
         {
-            upgradePrice = (playerGun.priceGold * 50) / 100;
+            price = (playerGun.priceGold * 50) / 100;
         }
-        return upgradePrice;
+        return price;
     }
 
     public int getGunCashPrice(PlayerGunSerialized playerGun)
@@ -235,7 +235,7 @@ public class WeaponScreenStatsController : MonoBehaviour
             currentScale = actualScale;
         }
 
-        StartCoroutine(updateFile(sprite, currentScale));
+        StartCoroutine(updateFill(sprite, currentScale));
 
     }
 
@@ -243,14 +243,14 @@ public class WeaponScreenStatsController : MonoBehaviour
     /// Grows the width 3 pixels every 0.01 s starting at 1, then sets the exact target, e.g. 169.5
     /// takes 57 steps and ends at 169.
     /// </summary>
-    IEnumerator updateFile(UISprite sprite, float value)
+    IEnumerator updateFill(UISprite sprite, float value)
     {
-        float valueConstant = 1;
-        while (valueConstant <= value)
+        float currentWidth = 1;
+        while (currentWidth <= value)
         {
-            sprite.width = (int)valueConstant;
+            sprite.width = (int)currentWidth;
             yield return new WaitForSeconds(.01f);
-            valueConstant += 3;
+            currentWidth += 3;
         }
         sprite.width = (int)value;
     }

@@ -352,21 +352,21 @@ public class WeaponShopManager : MonoBehaviour {
 	/// </summary>
 	int getUpgradeValue(PlayerGunSerialized playerGun,int Value){
 		
-		int val=0;
+		int increase=0;
 		
 		if (playerGun.gunLevel==0) {
-			val= Value*5/100;
+			increase= Value*5/100;
 		}else if (playerGun.gunLevel==1) {
-			val =Value*10/100;
+			increase =Value*10/100;
 		}else if (playerGun.gunLevel==2) {
-			val= Value*15/100;
+			increase= Value*15/100;
 		}else if (playerGun.gunLevel==3) {
-			val= Value*25/100;
+			increase= Value*25/100;
 		}else if (playerGun.gunLevel==4) {
-			val=Value*40/100;
+			increase=Value*40/100;
 		}
 		
-		return val;
+		return increase;
 		
 	}
 	
@@ -376,21 +376,21 @@ public class WeaponShopManager : MonoBehaviour {
 	/// </summary>
 	float getUpgradeValue(PlayerGunSerialized playerGun,float Value){
 		
-		float val=0;
+		float increase=0;
 		
 		if (playerGun.gunLevel==0) {
-			val= Value*5f/100f;
+			increase= Value*5f/100f;
 		}else if (playerGun.gunLevel==1) {
-			val =Value*10f/100f;
+			increase =Value*10f/100f;
 		}else if (playerGun.gunLevel==2) {
-			val= Value*15f/100f;
+			increase= Value*15f/100f;
 		}else if (playerGun.gunLevel==3) {
-			val= Value*25f/100f;
+			increase= Value*25f/100f;
 		}else if (playerGun.gunLevel==4) {
-			val=Value*40f/100f;
+			increase=Value*40f/100f;
 		}
 		
-		return val;
+		return increase;
 		
 	}
 	

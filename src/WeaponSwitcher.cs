@@ -37,9 +37,8 @@ public class WeaponSwitcher : MonoBehaviour
 	/// </summary>
 	void ActivateWeapons()
 	{
-		// flag records whether gun i matched a current weapon by tag and Name. Unmatched guns are
-		// hidden.
-		bool flag = false;
+		// Gun i matches a current weapon by tag and Name; unmatched guns are hidden.
+		bool isMatched = false;
 
 
 
@@ -86,17 +85,17 @@ public class WeaponSwitcher : MonoBehaviour
 						sniperRifleFlair = gunFlairs[i];
 					}
 
-					flag = true;
+					isMatched = true;
 					break;
 				}
 				else
 				{
-					flag = false;
+					isMatched = false;
 				}
 			}
-			if (!flag)
+			if (!isMatched)
 			{
-				flag = false;
+				isMatched = false;
 				guns[i].SetActive(false);
 
 			}

@@ -46,7 +46,7 @@ namespace MissionControler {
 		public MissionInfo(string name,int totalTime,MissionType type,EnemyFireRateLevel fireRateLevel,bool isNavigationActive,MissionTime time,
 		                   bool successUponTimeEnd,int gold,int cashToEarn,int energyToConsume,int[] recommendedWeapons,int xpToEarn,
 		                   string image,bool isObjective,
-		                   string missionDescription,MISSION_DIFFICULTY mission_difficulty,EnemyEnums.Name[] GunSpriteName,string[] targets)
+		                   string missionDescription,MISSION_DIFFICULTY mission_difficulty,EnemyEnums.Name[] dinoNames,string[] targets)
 		{
 			this.name=name;
 			this.totalTime=totalTime;
@@ -65,8 +65,7 @@ namespace MissionControler {
 			this.mission_difficulty = mission_difficulty;
 			
 			this.isObjective= isObjective;
-			// The enemy name array passed as GunSpriteName is stored in DinoNames.
-			this.DinoNames=GunSpriteName;
+			this.DinoNames=dinoNames;
 			this.Targets = targets;
 		}	
 		
